@@ -1,0 +1,23 @@
+using System.Text.RegularExpressions;
+
+namespace Backbone.Utilities
+{
+	public static class StringExtensions
+	{
+		/// <summary>
+		/// Not anchored, so any digit anywhere matches: "a1b" counts as an int.
+		/// </summary>
+		private static readonly Regex _isIntRegex = new Regex("[+\\-]?[0-9]+", RegexOptions.Compiled);
+
+		public static bool IsInt(this string s)
+		{
+			return _isIntRegex.IsMatch(s);
+		}
+
+		public static string DoubleCurlyBraces(this string source)
+		{
+			// Makes text safe to pass as a format string, so "{x}" prints literally.
+			return source.Replace("{", "{{").Replace("}", "}}");
+		}
+	}
+}

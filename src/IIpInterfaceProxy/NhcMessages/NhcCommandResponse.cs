@@ -1,0 +1,18 @@
+using System.Runtime.Serialization;
+
+namespace IIpInterfaceProxy.NhcMessages
+{
+    [DataContract]
+    public abstract class NhcCommandResponse : NhcMessage
+    {
+        protected NhcCommandResponse()
+        {
+        }
+
+        /// <summary>
+        /// The setter is public so deserialization can fill in the command name.
+        /// </summary>
+        [DataMember(Name = "cmd", IsRequired = true, Order = 0)]
+        public string Command { get; set; }
+    }
+}

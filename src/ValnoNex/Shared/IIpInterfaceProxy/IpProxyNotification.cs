@@ -1,0 +1,7 @@
+namespace ValnoNex.Shared.IIpInterfaceProxy
+{
+    public class IpProxyNotification
+    {
+        public ErrorEnum Error { get; set; }
+    }
+}
