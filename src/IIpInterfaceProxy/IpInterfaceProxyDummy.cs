@@ -133,8 +133,8 @@ namespace IIpInterfaceProxy
 
                 var response = new IpProxyResponse.IpProxyResponseReadUserDataConfig(
                     success: true,
-                    data: ParameterXMLData,
-                    modificationTimestamp: DateTime.Now,
+                    xmlData: ParameterXMLData,
+                    timestamp: DateTime.Now,
                     errorCode: 0
                 );
 

@@ -2,7 +2,7 @@
 
 using System;
 using System.Collections.Generic;
-using IIpInterfaceProxy.GarvetraMessages;
+using IIpInterfaceProxy.NhcMessages;
 
 #endregion
 
@@ -14,16 +14,16 @@ namespace IIpInterfaceProxy
     public class IpProxyException : ApplicationException
     {
         public IpProxyException(uint errorCode, string details = "", Exception innerException = null)
-            : this(errorCode, new List<GarvetraMessage>(), details, innerException)
+            : this(errorCode, new List<NhcMessage>(), details, innerException)
         {
 
         }
 
-        public IpProxyException(uint errorCode, List<GarvetraMessage> messages, string details = "", Exception innerException = null) 
+        public IpProxyException(uint errorCode, List<NhcMessage> messages, string details = "", Exception innerException = null) 
             : base(details, innerException)
         {
             ErrorCode = errorCode;
-            RelatedGarvetraMessages = messages ?? new List<GarvetraMessage>();
+            RelatedGarvetraMessages = messages ?? new List<NhcMessage>();
         }
 
         #region Public properties
@@ -34,7 +34,7 @@ namespace IIpInterfaceProxy
             protected set;
         }
 
-        public List<GarvetraMessage> RelatedGarvetraMessages
+        public List<NhcMessage> RelatedGarvetraMessages
         {
             get;
             protected set;

@@ -14,9 +14,9 @@ using IIpInterfaceProxy.DispatchAdapter;
 using IIpInterfaceProxy.IpProxyRequest;
 using IIpInterfaceProxy.IpProxyResponse;
 using IIpInterfaceProxy.NhcMessages;
-using ITcpClient = IpInterfaceProxyTcp.Communications.Tcp.ITcpClient;
-using ITransportClient = IpInterfaceProxyTcp.Communications.TransportProtocol.ITransportClient;
-using ITransportClientFactory = IpInterfaceProxyTcp.Communications.TransportProtocol.ITransportClientFactory;
+using ITcpClient = global::Communications.Tcp.ITcpClient;
+using ITransportClient = global::Communications.TransportProtocol.ITransportClient;
+using ITransportClientFactory = global::Communications.TransportProtocol.ITransportClientFactory;
 using ErrorEnum = ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum;
 
 namespace IpInterfaceProxyTcp

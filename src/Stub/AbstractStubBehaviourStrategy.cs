@@ -1,4 +1,4 @@
-using IIpInterfaceProxy.GarvetraMessages;
+using IIpInterfaceProxy.NhcMessages;
 namespace Stub
 {
     /// <summary>
@@ -16,13 +16,13 @@ namespace Stub
         /// Implementations report each reply through OnIncomingRequestHandled; a request can yield
         /// zero, one or several replies.
         /// </summary>
-        public abstract void HandleIncomingRequest(GarvetraCommandRequest cmd);
+        public abstract void HandleIncomingRequest(NhcCommandRequest cmd);
         public event IncomingRequestDone IncomingRequestHandled;
         /// <summary>
         /// The delegate is copied first so that an unsubscribe on another thread cannot null it
         /// between the check and the call.
         /// </summary>
-        protected void OnIncomingRequestHandled(GarvetraMessage message)
+        protected void OnIncomingRequestHandled(NhcMessage message)
         {
             IncomingRequestDone ev = IncomingRequestHandled;
             if (ev != null)

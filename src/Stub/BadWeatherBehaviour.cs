@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.Threading;
 using IIpInterfaceProxy.DispatchAdapter;
-using IIpInterfaceProxy.GarvetraMessages;
+using IIpInterfaceProxy.NhcMessages;
 using ValnoNex.Shared.Stub;
 using ValnoNex.Utilities.Logging;
-using Shared.Model.Infra;
 
 namespace Stub
 {
@@ -48,15 +47,15 @@ namespace Stub
             _errorMessageGenerator = new ErrorMessageGenerator();
         }
 
-        public override void HandleIncomingRequest(GarvetraCommandRequest cmd)
+        public override void HandleIncomingRequest(NhcCommandRequest cmd)
         {
-            var messages = new List<GarvetraMessage>();
+            var messages = new List<NhcMessage>();
             // An extra reply to a read-user-data request with Id 0 can be injected both before and
             // after the real replies, so it tests how out-of-order or unexpected messages are
             // handled.
             if (_configuration.AddRandomReply())
             {
-                var readUserDataCommand = new GarvetraCommandRequestReadUserData
+                var readUserDataCommand = new NhcCommandRequestReadUserData
                 {
                     Id = 0,
                     Length = 1
@@ -81,7 +80,7 @@ namespace Stub
 
             if (_configuration.AddRandomReply())
             {
-                var readUserDataCommand = new GarvetraCommandRequestReadUserData
+                var readUserDataCommand = new NhcCommandRequestReadUserData
                 {
                     Id = 0,
                     Length = 1
@@ -92,7 +91,7 @@ namespace Stub
                 messages.AddRange(_responseGenerator.GenerateResponses(readUserDataCommand));
             }
 
-            foreach (GarvetraMessage message in messages)
+            foreach (NhcMessage message in messages)
             {
                 string json = message.ToJSON();
 

@@ -1,8 +1,8 @@
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Shared.Model;
-using Shared.Model.Types;
+using global::Shared.Model;
+using global::Shared.Model.Types;
 using System.Collections.Generic;
 
 namespace ValnoNex
@@ -153,8 +153,8 @@ namespace ValnoNex
                         var configurable = (control.HasConfigurableParameters) ? string.Empty : "grey_";
 
                         var name = string.Empty;
-                        if (control.IsTouch) name = Shared.Localization.Localizer.GetText("touch_screen");
-                        else if (control.IsSmartPhone) name = Shared.Localization.Localizer.GetText("smartphone");
+                        if (control.IsTouch) name = global::Shared.Localization.Localizer.GetText("touch_screen");
+                        else if (control.IsSmartPhone) name = global::Shared.Localization.Localizer.GetText("smartphone");
                         else name = control.Name;
 
                         _controlNames.Add(name);

@@ -24,7 +24,7 @@ namespace ValnoNex
         int _currentActionPosition;
         int _currentLocationPosition;
 
-        List<Shared.Model.Action> _actions;
+        List<global::Shared.Model.Action> _actions;
         private Android.Widget.RelativeLayout _swipeLayout;
 
         private int _listViewWidth = 0;

@@ -3,9 +3,9 @@ using Android.Graphics;
 using Android.Content.Res;
 using Android.Views;
 using Android.Widget;
-using Shared.Model;
-using Shared.ElvinixValues;
-using Shared.Utilities;
+using global::Shared.Model;
+using global::Shared.ElvinixValues;
+using global::Shared.Utilities;
 
 namespace ValnoNex
 {
@@ -64,14 +64,14 @@ namespace ValnoNex
 
             // Only Emergency severity is labelled and iconed as an alarm; every other severity is
             // shown as a notification.
-            if (_alarm.Severity == Shared.Model.Types.AlarmSeverity.Emergency)
+            if (_alarm.Severity == global::Shared.Model.Types.AlarmSeverity.Alarm)
             {
-                _alarmNameTextView.Text = Shared.Localization.Localizer.GetText("AlarmLabel");
+                _alarmNameTextView.Text = global::Shared.Localization.Localizer.GetText("AlarmLabel");
                 _alarmImageView.SetImageResource(ResourceHelper.GetResourceIdByName("android_alarm_icon"));   
             }
             else
             {
-                _alarmNameTextView.Text = Shared.Localization.Localizer.GetText("NotificationLabel");
+                _alarmNameTextView.Text = global::Shared.Localization.Localizer.GetText("NotificationLabel");
                 _alarmImageView.SetImageResource(ResourceHelper.GetResourceIdByName("android_alert_icon"));    
             }
 

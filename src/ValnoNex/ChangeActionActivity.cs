@@ -7,7 +7,7 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 
-using Shared.Localization;
+using global::Shared.Localization;
 
 namespace ValnoNex
 {
@@ -16,7 +16,7 @@ namespace ValnoNex
     {
         private const int EDITTEXT_PADDING = 10;
 
-        Shared.Model.Action _action;
+        global::Shared.Model.Action _action;
 
         EditText _locationNameEditText;
         TextView _symbolText, _locationName;

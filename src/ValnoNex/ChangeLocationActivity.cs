@@ -12,7 +12,7 @@ using Android.Text;
 using Shared.Model;
 using Shared.Localization;
 using Shared.Utilities;
-using Shared.GarvetraRoot;
+using Shared.NhcRoot;
 
 namespace ValnoNex
 {

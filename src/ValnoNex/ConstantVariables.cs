@@ -1,4 +1,3 @@
-using Shared.Interface.NHCObject;
 using Shared.NhcRoot;
 
 namespace ValnoNex

@@ -10,8 +10,8 @@ namespace ValnoNex
 	using System;
 
 	using Shared;
-	using Shared.Localization;
-	using Shared.ElvinixValues;
+	using global::Shared.Localization;
+	using global::Shared.ElvinixValues;
 
 
 	public class DelayValueControl : LinearLayout, SeekBar.IOnSeekBarChangeListener

@@ -18,9 +18,9 @@ namespace ValnoNex
         /// </summary>
         public static bool IsBacked;
 
-        private IIpInterfaceProxy.ErrorEnum _errorDialogType;
+        private ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum _errorDialogType;
 
-        public ErrorDialog(Context context, IIpInterfaceProxy.ErrorEnum errorDialogType)
+        public ErrorDialog(Context context, ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum errorDialogType)
             : base(context)
         {
             _errorDialogType = errorDialogType;
@@ -40,15 +40,15 @@ namespace ValnoNex
             {
                 // A version mismatch offers only simulation; restarting against the same
                 // controller would hit the same mismatch.
-                case IIpInterfaceProxy.ErrorEnum.AppVersionGreaterThanSystemVersion:
+                case ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum.AppVersionGreaterThanSystemVersion:
                     AddButton(ErrorDialogButton.Switch_To_Simulation);
                     MessageView.Text = Localizer.GetText("App_Version_Greater_Than_System_Version");
                     break;
-                case IIpInterfaceProxy.ErrorEnum.AppVersionLessThanSystemVersion:
+                case ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum.AppVersionLessThanSystemVersion:
                     AddButton(ErrorDialogButton.Switch_To_Simulation);
                     MessageView.Text = Localizer.GetText("App_Version_Less_Than_System_Version");
                     break;
-                case IIpInterfaceProxy.ErrorEnum.ConnectionError:
+                case ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum.ConnectionError:
                     // In simulation mode there is no controller link, so connection errors show no
                     // buttons or message, only Close.
                     if (Root.IsSimulationModeActive)
@@ -57,7 +57,7 @@ namespace ValnoNex
                     AddButton(ErrorDialogButton.Switch_To_Simulation);
                     MessageView.Text = Localizer.GetText("Connection_Failed");
                     break;
-                case IIpInterfaceProxy.ErrorEnum.ConnectionLostError:
+                case ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum.ConnectionLostError:
                     if (Root.IsSimulationModeActive)
                         return;
                     AddButton(ErrorDialogButton.Reconnect);
@@ -66,16 +66,16 @@ namespace ValnoNex
                     break;
                 // A warning gets no action buttons; Close just dismisses it without leaving the
                 // app.
-                case IIpInterfaceProxy.ErrorEnum.CommunicationWarning:
+                case ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum.CommunicationWarning:
                     MessageView.Text = Localizer.GetText("CommunicationWarning");
                     break;
-                case IIpInterfaceProxy.ErrorEnum.NoIpInterface:
+                case ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum.NoIpInterface:
                     AddButton(ErrorDialogButton.Switch_To_Simulation);
                     MessageView.Text = Localizer.GetText("NoIpInterface");
                     break;
                 // This text is fixed rather than localized, so it appears in this wording in every
                 // language.
-                case IIpInterfaceProxy.ErrorEnum.Fatal:
+                case ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum.Fatal:
                     AddButton(ErrorDialogButton.Try);
                     AddButton(ErrorDialogButton.Switch_To_Simulation);
                     MessageView.Text = "An unexpected problem occurred. User Config needs to close";
@@ -124,7 +124,7 @@ namespace ValnoNex
             {
                 // Only a communication warning closes in place; every other error sends the user
                 // to the home screen.
-                if (_errorDialogType != IIpInterfaceProxy.ErrorEnum.CommunicationWarning)
+                if (_errorDialogType != ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum.CommunicationWarning)
                 {
                     var startMain = new Intent(Intent.ActionMain);
                     startMain.AddCategory(Intent.CategoryHome);

@@ -7,10 +7,8 @@ using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using Shared.Communication;
 using Shared.Localization;
 using Shared.Model;
-using Shared.NhcC2C;
 using Shared.NhcRoot;
 
 namespace ValnoNex
@@ -43,7 +41,7 @@ namespace ValnoNex
             ((TextView)sender).Click -= AcknowledgeCondition;
 
             // close
-            ((RootActivity)Parent).Start("/ip");
+            ((RootActivity)Parent).Start(new[] { "/ip" });
             // The click handler is detached and navigation starts before the dialog is dismissed.
             Dismiss();
         }

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Linq;
 
 using Android.App;
+using Activity = Android.App.Activity;
 using Android.Content;
 using Android.Content.PM;
 using Android.Content.Res;
@@ -17,7 +18,6 @@ using Shared.Localization;
 using Shared.Model;
 using Shared.ElvinixValues;
 using Shared.Utilities;
-using ValnoNex.Log;
 using ValnoNex.Utilities;
 
 namespace ValnoNex

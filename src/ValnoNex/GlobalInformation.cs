@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using Android.Views;
 using Android.Graphics;
 using Android.Util;
-using Shared.Model;
-using Shared.GarvetraRoot;
+using global::Shared.Model;
+using global::Shared.NhcRoot;
 
 namespace ValnoNex
 {
     public class GlobalInformation
     {
         public static List<Location> LOCATIONS;
-        public static Shared.Model.Action CURRENT_ACTION;
+        public static global::Shared.Model.Action CURRENT_ACTION;
         public static Android.Views.Display DISPLAY;
         public static float DENSITY;
 		public static int NAVIGATION_HEIGHT;

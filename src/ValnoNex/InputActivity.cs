@@ -11,7 +11,7 @@ using Shared.Utilities;
 using Android.Text;
 using Android.Graphics;
 using Shared.Localization;
-using Shared.Graphical;
+using Action = System.Action;
 using System.Linq;
 
 namespace ValnoNex

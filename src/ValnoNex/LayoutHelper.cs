@@ -6,7 +6,7 @@ namespace ValnoNex
 	using Android.Views;
 	using Android.Widget;
 
-	using Shared.Localization;
+	using global::Shared.Localization;
 
 	
 	public class LayoutHelper

@@ -3,9 +3,9 @@ using Android.Graphics;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using Shared.Model;
-using Shared.ElvinixValues;
-using Shared.Utilities;
+using global::Shared.Model;
+using global::Shared.ElvinixValues;
+using global::Shared.Utilities;
 using System;
 
 namespace ValnoNex
@@ -32,7 +32,7 @@ namespace ValnoNex
         private string _lightUnit;
         private bool _isBright;
 
-        private string _locale_LightThreshold = Shared.Localization.Localizer.GetText("LightThreshold") + " ";
+        private string _locale_LightThreshold = global::Shared.Localization.Localizer.GetText("LightThreshold") + " ";
         #endregion
 
         public LightThresholdValueControl(Context context, ElvinixValue elvinixValue, bool bright) : base(context)

@@ -5,17 +5,16 @@ using Android.Content;
 using Android.Views;
 using Android.Widget;
 
-using Shared.Localization;
+using global::Shared.Localization;
 using Newtonsoft.Json.Linq;
-using Shared.Services;
-using Shared.Model;
-using Shared.GarvetraRoot;
+using global::Shared.Model;
+using global::Shared.NhcRoot;
 
 namespace ValnoNex
 {
     public class ListActionElementsAdapter : BaseAdapter
     {
-        Shared.Model.Action _action;
+        global::Shared.Model.Action _action;
         Context _context;
 
         int _currentLocationPosition;

@@ -9,7 +9,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 
-using Shared.Model;
+using global::Shared.Model;
 
 namespace ValnoNex
 {
@@ -25,8 +25,8 @@ namespace ValnoNex
         LocationScreenAdapter _locationScreenAdapter = null;
 
         int _currentLocationPosition;
-        List<Shared.Model.Action> _actions;
-        List<Shared.Model.Location> _locations;
+        List<global::Shared.Model.Action> _actions;
+        List<global::Shared.Model.Location> _locations;
         private RelativeLayout _swipeLayout;
 
         public LocationScreenActivity()

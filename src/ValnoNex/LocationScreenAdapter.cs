@@ -5,7 +5,7 @@ using Android.Views;
 using Android.Content;
 using Android.App;
 
-using Shared.Model;
+using global::Shared.Model;
 
 namespace ValnoNex
 {
@@ -14,7 +14,7 @@ namespace ValnoNex
         private const float HEIGHT_SCALE = 1.3f;
 
         private Activity _context;
-        private List<Shared.Model.Action> _actions;
+        private List<global::Shared.Model.Action> _actions;
 
         private int _currentLocationPosition;
 
@@ -24,7 +24,7 @@ namespace ValnoNex
         /// </summary>
         static List<ActionButton>[] _actionButtons;
 
-        public LocationScreenAdapter(Activity context, List<Shared.Model.Action> actions, int currentLocationPosition)
+        public LocationScreenAdapter(Activity context, List<global::Shared.Model.Action> actions, int currentLocationPosition)
             : base()
         {
             this._context = context;
@@ -71,7 +71,7 @@ namespace ValnoNex
             }
         }
 
-        public void SetActions(List<Shared.Model.Action> actions, int currentLocationPosition)
+        public void SetActions(List<global::Shared.Model.Action> actions, int currentLocationPosition)
         {
             _actions = actions;
             _currentLocationPosition = currentLocationPosition;

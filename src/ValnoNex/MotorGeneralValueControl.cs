@@ -7,8 +7,8 @@ namespace ValnoNex
 	using Android.Views;
 
 	using Shared;
-	using Shared.Localization;
-	using Shared.ElvinixValues;
+	using global::Shared.Localization;
+	using global::Shared.ElvinixValues;
 
 
 	public class MotorGeneralValueControl : LinearLayout

@@ -140,7 +140,7 @@ namespace ValnoNex
       if (!isSlided) {
         _motorPercentageValue.Percentage = Convert.ToByte (_percentageValue);
       }
-      _customSliderPercentage.UpdateColorArrow ();
+      _customSliderPercentage.UpdateColorArrow (SLIDER_MIN_VALUE);
     }
 		protected override void Dispose (bool disposing)
 		{

@@ -1,7 +1,7 @@
 namespace ValnoNex
 {
 	using Shared;
-	using Shared.Localization;
+	using global::Shared.Localization;
 
 
 	public class MotorPercentageValueHelper

@@ -8,9 +8,9 @@ using Android.OS;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
-using Shared.Model;
-using Shared.Model.Types;
-using Shared.ElvinixValues;
+using global::Shared.Model;
+using global::Shared.Model.Types;
+using global::Shared.ElvinixValues;
 
 namespace ValnoNex
 {
@@ -471,15 +471,15 @@ namespace ValnoNex
 
             _lblStartBehaviour = _content.FindViewById<TextView>(Resource.Id.lbl_startBehaviour);
             _lblStartBehaviour.Typeface = GlobalInformation.REGULAR_FONT;
-            _lblStartBehaviour.Text = Shared.Localization.Localizer.GetText("Start");
+            _lblStartBehaviour.Text = global::Shared.Localization.Localizer.GetText("Start");
 
             _lblStopBehaviour = _content.FindViewById<TextView>(Resource.Id.lbl_stopBehaviour);
             _lblStopBehaviour.Typeface = GlobalInformation.REGULAR_FONT;
-            _lblStopBehaviour.Text = Shared.Localization.Localizer.GetText("Stop");
+            _lblStopBehaviour.Text = global::Shared.Localization.Localizer.GetText("Stop");
 
             _lblAdvancedSettings = _content.FindViewById<TextView>(Resource.Id.lbl_advancedSettings);
             _lblAdvancedSettings.Typeface = GlobalInformation.REGULAR_FONT;
-            _lblAdvancedSettings.Text = Shared.Localization.Localizer.GetText("General_Settings");
+            _lblAdvancedSettings.Text = global::Shared.Localization.Localizer.GetText("General_Settings");
         }
 
         private void InitializeConditionalElement()
@@ -500,26 +500,26 @@ namespace ValnoNex
 
             _lblConditionMet = _content.FindViewById<TextView>(Resource.Id.lbl_condition_met);
             _lblConditionMet.Typeface = GlobalInformation.REGULAR_FONT;
-            _lblConditionMet.Text = Shared.Localization.Localizer.GetText("Condition_Are_Met");
+            _lblConditionMet.Text = global::Shared.Localization.Localizer.GetText("Condition_Are_Met");
             _lblConditionMet.Click += ChangeToConditionMet;
 
 
             _lblConditionNotMet = _content.FindViewById<TextView>(Resource.Id.lbl_condition_not_met);
             _lblConditionNotMet.Typeface = GlobalInformation.REGULAR_FONT;
-            _lblConditionNotMet.Text = Shared.Localization.Localizer.GetText("Condition_Are_Not_Met");
+            _lblConditionNotMet.Text = global::Shared.Localization.Localizer.GetText("Condition_Are_Not_Met");
             _lblConditionNotMet.Click += ChangeToConditionNotMet;
 
             _lblStartBehaviour = _content.FindViewById<TextView>(Resource.Id.lbl_startBehaviour);
             _lblStartBehaviour.Typeface = GlobalInformation.REGULAR_FONT;
-            _lblStartBehaviour.Text = Shared.Localization.Localizer.GetText("Start");
+            _lblStartBehaviour.Text = global::Shared.Localization.Localizer.GetText("Start");
 
             _lblStopBehaviour = _content.FindViewById<TextView>(Resource.Id.lbl_stopBehaviour);
             _lblStopBehaviour.Typeface = GlobalInformation.REGULAR_FONT;
-            _lblStopBehaviour.Text = Shared.Localization.Localizer.GetText("Stop");
+            _lblStopBehaviour.Text = global::Shared.Localization.Localizer.GetText("Stop");
 
             _lblAdvancedSettings = _content.FindViewById<TextView>(Resource.Id.lbl_advancedSettings);
             _lblAdvancedSettings.Typeface = GlobalInformation.REGULAR_FONT;
-            _lblAdvancedSettings.Text = Shared.Localization.Localizer.GetText("General_Settings");
+            _lblAdvancedSettings.Text = global::Shared.Localization.Localizer.GetText("General_Settings");
         }
 
         /// <summary>

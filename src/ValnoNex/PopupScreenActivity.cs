@@ -10,7 +10,6 @@ using Android.Widget;
 
 using Shared;
 using Shared.Localization;
-using Shared.NHCCommunication;
 using Shared.NhcRoot;
 
 namespace ValnoNex

@@ -90,6 +90,27 @@ namespace ValnoNex {
 			// aapt resource value: 0x7f040006
 			public const int anim_slide_in_up = 2130968582;
 			
+			// aapt resource value: 0x7f040007
+			public const int animation_out = 2130968583;
+			
+			// aapt resource value: 0x7f040008
+			public const int MoveToMarginToCenter = 2130968584;
+			
+			// aapt resource value: 0x7f040009
+			public const int MoveToMarginToCenterPrevious = 2130968585;
+			
+			// aapt resource value: 0x7f04000a
+			public const int MoveToMarginToNext = 2130968586;
+			
+			// aapt resource value: 0x7f04000b
+			public const int MoveToMarginToPrevious = 2130968587;
+			
+			// aapt resource value: 0x7f04000c
+			public const int slide_in = 2130968588;
+			
+			// aapt resource value: 0x7f04000d
+			public const int specialscreen_fade_in = 2130968589;
+			
 			static Animation() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1471,6 +1492,216 @@ namespace ValnoNex {
 			// aapt resource value: 0x7f0201c7
 			public const int white_round_border_content = 2130837959;
 			
+			// aapt resource value: 0x7f0201c8
+			public const int action_button_backgound = 2130837960;
+			
+			// aapt resource value: 0x7f0201c9
+			public const int action_state_generic_off = 2130837961;
+			
+			// aapt resource value: 0x7f0201ca
+			public const int action_state_generic_on = 2130837962;
+			
+			// aapt resource value: 0x7f0201cb
+			public const int action_state_ventilation_1 = 2130837963;
+			
+			// aapt resource value: 0x7f0201cc
+			public const int action_state_ventilation_2 = 2130837964;
+			
+			// aapt resource value: 0x7f0201cd
+			public const int action_state_ventilation_3 = 2130837965;
+			
+			// aapt resource value: 0x7f0201ce
+			public const int action_state_ventilation_6 = 2130837966;
+			
+			// aapt resource value: 0x7f0201cf
+			public const int android_grey_mini_sensor = 2130837967;
+			
+			// aapt resource value: 0x7f0201d0
+			public const int bediening_com_selected_icon = 2130837968;
+			
+			// aapt resource value: 0x7f0201d1
+			public const int bediening_end_popup_white_border = 2130837969;
+			
+			// aapt resource value: 0x7f0201d2
+			public const int bg_transparent_box = 2130837970;
+			
+			// aapt resource value: 0x7f0201d3
+			public const int calendar_time_headphones = 2130837971;
+			
+			// aapt resource value: 0x7f0201d4
+			public const int calendar_time_headphones_active = 2130837972;
+			
+			// aapt resource value: 0x7f0201d5
+			public const int condition_arrow_left = 2130837973;
+			
+			// aapt resource value: 0x7f0201d6
+			public const int condition_arrow_right = 2130837974;
+			
+			// aapt resource value: 0x7f0201d7
+			public const int date_ruler = 2130837975;
+			
+			// aapt resource value: 0x7f0201d8
+			public const int Elvinix_White_Diamond = 2130837976;
+			
+			// aapt resource value: 0x7f0201d9
+			public const int hexagon_active = 2130837977;
+			
+			// aapt resource value: 0x7f0201da
+			public const int hexagon_middle_normal_1 = 2130837978;
+			
+			// aapt resource value: 0x7f0201db
+			public const int hexagon_middle_normal_7 = 2130837979;
+			
+			// aapt resource value: 0x7f0201dc
+			public const int hexagon_middle_selected_1 = 2130837980;
+			
+			// aapt resource value: 0x7f0201dd
+			public const int hexagon_middle_selected_7 = 2130837981;
+			
+			// aapt resource value: 0x7f0201de
+			public const int hexagon_nomal = 2130837982;
+			
+			// aapt resource value: 0x7f0201df
+			public const int popup_bgnormal = 2130837983;
+			
+			// aapt resource value: 0x7f0201e0
+			public const int popup_bgright = 2130837984;
+			
+			// aapt resource value: 0x7f0201e1
+			public const int popup_normal = 2130837985;
+			
+			// aapt resource value: 0x7f0201e2
+			public const int popup_right = 2130837986;
+			
+			// aapt resource value: 0x7f0201e3
+			public const int recurrence_and_date_scheme_item_normal_10_phone = 2130837987;
+			
+			// aapt resource value: 0x7f0201e4
+			public const int recurrence_and_date_scheme_item_normal_12_phone = 2130837988;
+			
+			// aapt resource value: 0x7f0201e5
+			public const int recurrence_and_date_scheme_item_normal_13_phone = 2130837989;
+			
+			// aapt resource value: 0x7f0201e6
+			public const int recurrence_and_date_scheme_item_normal_14_phone = 2130837990;
+			
+			// aapt resource value: 0x7f0201e7
+			public const int recurrence_and_date_scheme_item_normal_1_phone = 2130837991;
+			
+			// aapt resource value: 0x7f0201e8
+			public const int recurrence_and_date_scheme_item_normal_2_phone = 2130837992;
+			
+			// aapt resource value: 0x7f0201e9
+			public const int recurrence_and_date_scheme_item_normal_4_phone = 2130837993;
+			
+			// aapt resource value: 0x7f0201ea
+			public const int recurrence_and_date_scheme_item_normal_5_phone = 2130837994;
+			
+			// aapt resource value: 0x7f0201eb
+			public const int recurrence_and_date_scheme_item_normal_6_phone = 2130837995;
+			
+			// aapt resource value: 0x7f0201ec
+			public const int recurrence_and_date_scheme_item_normal_7_phone = 2130837996;
+			
+			// aapt resource value: 0x7f0201ed
+			public const int recurrence_and_date_scheme_item_normal_9_phone = 2130837997;
+			
+			// aapt resource value: 0x7f0201ee
+			public const int recurrence_and_date_scheme_item_selected_10_phone = 2130837998;
+			
+			// aapt resource value: 0x7f0201ef
+			public const int recurrence_and_date_scheme_item_selected_12_phone = 2130837999;
+			
+			// aapt resource value: 0x7f0201f0
+			public const int recurrence_and_date_scheme_item_selected_13_phone = 2130838000;
+			
+			// aapt resource value: 0x7f0201f1
+			public const int recurrence_and_date_scheme_item_selected_14_phone = 2130838001;
+			
+			// aapt resource value: 0x7f0201f2
+			public const int recurrence_and_date_scheme_item_selected_1_phone = 2130838002;
+			
+			// aapt resource value: 0x7f0201f3
+			public const int recurrence_and_date_scheme_item_selected_2_phone = 2130838003;
+			
+			// aapt resource value: 0x7f0201f4
+			public const int recurrence_and_date_scheme_item_selected_4_phone = 2130838004;
+			
+			// aapt resource value: 0x7f0201f5
+			public const int recurrence_and_date_scheme_item_selected_5_phone = 2130838005;
+			
+			// aapt resource value: 0x7f0201f6
+			public const int recurrence_and_date_scheme_item_selected_6_phone = 2130838006;
+			
+			// aapt resource value: 0x7f0201f7
+			public const int recurrence_and_date_scheme_item_selected_7_phone = 2130838007;
+			
+			// aapt resource value: 0x7f0201f8
+			public const int recurrence_and_date_scheme_item_selected_9_phone = 2130838008;
+			
+			// aapt resource value: 0x7f0201f9
+			public const int slider_action_left = 2130838009;
+			
+			// aapt resource value: 0x7f0201fa
+			public const int slider_action_left_disable = 2130838010;
+			
+			// aapt resource value: 0x7f0201fb
+			public const int slider_action_right = 2130838011;
+			
+			// aapt resource value: 0x7f0201fc
+			public const int slider_action_right_disable = 2130838012;
+			
+			// aapt resource value: 0x7f0201fd
+			public const int slider_thumb_dim = 2130838013;
+			
+			// aapt resource value: 0x7f0201fe
+			public const int slideup_message = 2130838014;
+			
+			// aapt resource value: 0x7f0201ff
+			public const int some_question = 2130838015;
+			
+			// aapt resource value: 0x7f020200
+			public const int switch_left = 2130838016;
+			
+			// aapt resource value: 0x7f020201
+			public const int switch_right = 2130838017;
+			
+			// aapt resource value: 0x7f020202
+			public const int thermostat_action_left_disable = 2130838018;
+			
+			// aapt resource value: 0x7f020203
+			public const int thermostat_action_left_enable = 2130838019;
+			
+			// aapt resource value: 0x7f020204
+			public const int thermostat_action_right_disable = 2130838020;
+			
+			// aapt resource value: 0x7f020205
+			public const int thermostat_action_right_enable = 2130838021;
+			
+			// aapt resource value: 0x7f020206
+			public const int thermostat_icon_away = 2130838022;
+			
+			// aapt resource value: 0x7f020207
+			public const int thermostat_icon_comfort = 2130838023;
+			
+			// aapt resource value: 0x7f020208
+			public const int thermostat_icon_daily = 2130838024;
+			
+			// aapt resource value: 0x7f020209
+			public const int thermostat_icon_defrost = 2130838025;
+			
+			// aapt resource value: 0x7f02020a
+			public const int thermostat_icon_night = 2130838026;
+			
+			// aapt resource value: 0x7f02020b
+			public const int thermostat_icon_program_0 = 2130838027;
+			
+			// aapt resource value: 0x7f02020c
+			public const int thermostat_icon_program_1 = 2130838028;
+			
+			// aapt resource value: 0x7f02020d
+			public const int thermostat_icon_program_2 = 2130838029;
+			
 			static Drawable() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2045,6 +2276,534 @@ namespace ValnoNex {
 			// aapt resource value: 0x7f0800b9
 			public const int ventilationvaluecontrol_lblVentilationValue = 2131230905;
 			
+			// aapt resource value: 0x7f0800bb
+			public const int _01_Components_LayoutNoBehavourDefinedMessageTextView = 2131230907;
+			
+			// aapt resource value: 0x7f0800bc
+			public const int action_list = 2131230908;
+			
+			// aapt resource value: 0x7f0800bd
+			public const int add_button = 2131230909;
+			
+			// aapt resource value: 0x7f0800be
+			public const int AlarmConditionalConditionsLayout = 2131230910;
+			
+			// aapt resource value: 0x7f0800bf
+			public const int AlarmConditionalFalseStartBehaviourLayout = 2131230911;
+			
+			// aapt resource value: 0x7f0800c0
+			public const int AlarmConditionalFalseStopBehaviourLayout = 2131230912;
+			
+			// aapt resource value: 0x7f0800c1
+			public const int AlarmConditionalLayout = 2131230913;
+			
+			// aapt resource value: 0x7f0800c2
+			public const int AlarmConditionalStartBehaviourLayout = 2131230914;
+			
+			// aapt resource value: 0x7f0800c3
+			public const int AlarmConditionalStopBehaviourLayout = 2131230915;
+			
+			// aapt resource value: 0x7f0800c4
+			public const int AlarmConditionalTrueStartBehaviourLayout = 2131230916;
+			
+			// aapt resource value: 0x7f0800c5
+			public const int AlarmConditionalTrueStopBehaviourLayout = 2131230917;
+			
+			// aapt resource value: 0x7f0800c6
+			public const int AlarmEditText = 2131230918;
+			
+			// aapt resource value: 0x7f0800c7
+			public const int AlarmImageView = 2131230919;
+			
+			// aapt resource value: 0x7f0800c8
+			public const int AlarmNameTextView = 2131230920;
+			
+			// aapt resource value: 0x7f0800c9
+			public const int AlarmUnconditionalLayout = 2131230921;
+			
+			// aapt resource value: 0x7f0800ca
+			public const int AlarmUnconditionalOffBehaviourLayout = 2131230922;
+			
+			// aapt resource value: 0x7f0800cb
+			public const int AlarmUnconditionalOnBehaviourLayout = 2131230923;
+			
+			// aapt resource value: 0x7f0800cc
+			public const int AlarmUnconditionalStartBehaviourLayout = 2131230924;
+			
+			// aapt resource value: 0x7f0800cd
+			public const int AlarmUnconditionalStopBehaviourLayout = 2131230925;
+			
+			// aapt resource value: 0x7f0800ce
+			public const int back_button = 2131230926;
+			
+			// aapt resource value: 0x7f0800cf
+			public const int BackButton = 2131230927;
+			
+			// aapt resource value: 0x7f0800d0
+			public const int bottomContainer = 2131230928;
+			
+			// aapt resource value: 0x7f0800d1
+			public const int breadcrumb_layout = 2131230929;
+			
+			// aapt resource value: 0x7f0800d2
+			public const int btn_center_wave = 2131230930;
+			
+			// aapt resource value: 0x7f0800d3
+			public const int btn_help = 2131230931;
+			
+			// aapt resource value: 0x7f0800d4
+			public const int btn_left_wave = 2131230932;
+			
+			// aapt resource value: 0x7f0800d5
+			public const int btn_reset_all_actions = 2131230933;
+			
+			// aapt resource value: 0x7f0800d6
+			public const int btn_right_wave = 2131230934;
+			
+			// aapt resource value: 0x7f0800d7
+			public const int btn_update_time = 2131230935;
+			
+			// aapt resource value: 0x7f0800d8
+			public const int btnCancel = 2131230936;
+			
+			// aapt resource value: 0x7f0800d9
+			public const int btnCenteredButton = 2131230937;
+			
+			// aapt resource value: 0x7f0800da
+			public const int BtnCondition = 2131230938;
+			
+			// aapt resource value: 0x7f0800db
+			public const int BtnSettings = 2131230939;
+			
+			// aapt resource value: 0x7f0800dc
+			public const int calendar_content = 2131230940;
+			
+			// aapt resource value: 0x7f0800dd
+			public const int container_layout = 2131230941;
+			
+			// aapt resource value: 0x7f0800de
+			public const int container_stepper = 2131230942;
+			
+			// aapt resource value: 0x7f0800df
+			public const int containerLayout = 2131230943;
+			
+			// aapt resource value: 0x7f0800e0
+			public const int control_container = 2131230944;
+			
+			// aapt resource value: 0x7f0800e1
+			public const int customSlider = 2131230945;
+			
+			// aapt resource value: 0x7f0800e2
+			public const int customSliderPercentage = 2131230946;
+			
+			// aapt resource value: 0x7f0800e3
+			public const int customSliderSpeed = 2131230947;
+			
+			// aapt resource value: 0x7f0800e4
+			public const int decrease_slider_value = 2131230948;
+			
+			// aapt resource value: 0x7f0800e5
+			public const int dialog_buttonList = 2131230949;
+			
+			// aapt resource value: 0x7f0800e6
+			public const int dialog_message = 2131230950;
+			
+			// aapt resource value: 0x7f0800e7
+			public const int dialog_separator = 2131230951;
+			
+			// aapt resource value: 0x7f0800e8
+			public const int dialog_title = 2131230952;
+			
+			// aapt resource value: 0x7f0800e9
+			public const int galleryItemView = 2131230953;
+			
+			// aapt resource value: 0x7f0800ea
+			public const int gridSymbol = 2131230954;
+			
+			// aapt resource value: 0x7f0800eb
+			public const int header_layout = 2131230955;
+			
+			// aapt resource value: 0x7f0800ec
+			public const int helpContent = 2131230956;
+			
+			// aapt resource value: 0x7f0800ed
+			public const int icontypeGallery = 2131230957;
+			
+			// aapt resource value: 0x7f0800ee
+			public const int imageview_slider_nextNavigationbutton = 2131230958;
+			
+			// aapt resource value: 0x7f0800ef
+			public const int imageview_slider_previousNavigationbutton = 2131230959;
+			
+			// aapt resource value: 0x7f0800f0
+			public const int img_exclamation_pic = 2131230960;
+			
+			// aapt resource value: 0x7f0800f1
+			public const int img_location_icon = 2131230961;
+			
+			// aapt resource value: 0x7f0800f2
+			public const int imgControlIcon = 2131230962;
+			
+			// aapt resource value: 0x7f0800f3
+			public const int ImgDateRule = 2131230963;
+			
+			// aapt resource value: 0x7f0800f4
+			public const int increase_slider_value = 2131230964;
+			
+			// aapt resource value: 0x7f0800f5
+			public const int iv_control_next_icon = 2131230965;
+			
+			// aapt resource value: 0x7f0800f6
+			public const int iv_control_prev_icon = 2131230966;
+			
+			// aapt resource value: 0x7f0800f7
+			public const int iv_current_icon = 2131230967;
+			
+			// aapt resource value: 0x7f0800f8
+			public const int iv_current_prog_icon = 2131230968;
+			
+			// aapt resource value: 0x7f0800f9
+			public const int label_current_intervals = 2131230969;
+			
+			// aapt resource value: 0x7f0800fa
+			public const int label_option = 2131230970;
+			
+			// aapt resource value: 0x7f0800fb
+			public const int label_startingdate = 2131230971;
+			
+			// aapt resource value: 0x7f0800fc
+			public const int layout_advancedSettings = 2131230972;
+			
+			// aapt resource value: 0x7f0800fd
+			public const int layout_andmoedontequalother_inscheme = 2131230973;
+			
+			// aapt resource value: 0x7f0800fe
+			public const int layout_behaviourStart = 2131230974;
+			
+			// aapt resource value: 0x7f0800ff
+			public const int layout_behaviourStop = 2131230975;
+			
+			// aapt resource value: 0x7f080100
+			public const int layout_boostTimeValue = 2131230976;
+			
+			// aapt resource value: 0x7f080101
+			public const int layout_calendarinfo_inscheme = 2131230977;
+			
+			// aapt resource value: 0x7f080102
+			public const int layout_condition = 2131230978;
+			
+			// aapt resource value: 0x7f080103
+			public const int layout_condition_mets_startBehaviour = 2131230979;
+			
+			// aapt resource value: 0x7f080104
+			public const int layout_condition_mets_stopBehaviour = 2131230980;
+			
+			// aapt resource value: 0x7f080105
+			public const int layout_condition_not_mets_startBehaviour = 2131230981;
+			
+			// aapt resource value: 0x7f080106
+			public const int layout_condition_not_mets_stopBehaviour = 2131230982;
+			
+			// aapt resource value: 0x7f080107
+			public const int layout_content = 2131230983;
+			
+			// aapt resource value: 0x7f080108
+			public const int layout_interval = 2131230984;
+			
+			// aapt resource value: 0x7f080109
+			public const int layout_monthly = 2131230985;
+			
+			// aapt resource value: 0x7f08010a
+			public const int layout_next = 2131230986;
+			
+			// aapt resource value: 0x7f08010b
+			public const int layout_occurence = 2131230987;
+			
+			// aapt resource value: 0x7f08010c
+			public const int layout_occurencephone = 2131230988;
+			
+			// aapt resource value: 0x7f08010d
+			public const int layout_phone_weekly = 2131230989;
+			
+			// aapt resource value: 0x7f08010e
+			public const int layout_place_value_container = 2131230990;
+			
+			// aapt resource value: 0x7f08010f
+			public const int layout_prev = 2131230991;
+			
+			// aapt resource value: 0x7f080110
+			public const int layout_scheme = 2131230992;
+			
+			// aapt resource value: 0x7f080111
+			public const int layout_seperated = 2131230993;
+			
+			// aapt resource value: 0x7f080112
+			public const int layout_slider_content = 2131230994;
+			
+			// aapt resource value: 0x7f080113
+			public const int layout_slider_graph = 2131230995;
+			
+			// aapt resource value: 0x7f080114
+			public const int layout_slider_previousNavigation = 2131230996;
+			
+			// aapt resource value: 0x7f080115
+			public const int layout_startBehaviour = 2131230997;
+			
+			// aapt resource value: 0x7f080116
+			public const int layout_startdate_inscheme = 2131230998;
+			
+			// aapt resource value: 0x7f080117
+			public const int layout_stopBehaviour = 2131230999;
+			
+			// aapt resource value: 0x7f080118
+			public const int layout_weekly = 2131231000;
+			
+			// aapt resource value: 0x7f080119
+			public const int layout_weeklyphone = 2131231001;
+			
+			// aapt resource value: 0x7f08011a
+			public const int LayoutContentRelative = 2131231002;
+			
+			// aapt resource value: 0x7f08011b
+			public const int LayoutLanguage = 2131231003;
+			
+			// aapt resource value: 0x7f08011c
+			public const int LayoutSettings = 2131231004;
+			
+			// aapt resource value: 0x7f08011d
+			public const int lb_control = 2131231005;
+			
+			// aapt resource value: 0x7f08011e
+			public const int lb_current = 2131231006;
+			
+			// aapt resource value: 0x7f08011f
+			public const int lb_language_label = 2131231007;
+			
+			// aapt resource value: 0x7f080120
+			public const int lb_next_trans = 2131231008;
+			
+			// aapt resource value: 0x7f080121
+			public const int lb_prev_trans = 2131231009;
+			
+			// aapt resource value: 0x7f080122
+			public const int lb_reset_all_actions_content = 2131231010;
+			
+			// aapt resource value: 0x7f080123
+			public const int lb_time_content = 2131231011;
+			
+			// aapt resource value: 0x7f080124
+			public const int lb_to = 2131231012;
+			
+			// aapt resource value: 0x7f080125
+			public const int lb_type = 2131231013;
+			
+			// aapt resource value: 0x7f080126
+			public const int lbAlarmConditionalConditionsMet = 2131231014;
+			
+			// aapt resource value: 0x7f080127
+			public const int lbAlarmConditionalConditionsNotMet = 2131231015;
+			
+			// aapt resource value: 0x7f080128
+			public const int lbl_advancedSettings = 2131231016;
+			
+			// aapt resource value: 0x7f080129
+			public const int lbl_canvas_movement_beschrijving = 2131231017;
+			
+			// aapt resource value: 0x7f08012a
+			public const int lbl_condition_met = 2131231018;
+			
+			// aapt resource value: 0x7f08012b
+			public const int lbl_condition_not_met = 2131231019;
+			
+			// aapt resource value: 0x7f08012c
+			public const int lbl_draai_tijd_dicht = 2131231020;
+			
+			// aapt resource value: 0x7f08012d
+			public const int lbl_draai_tijd_open = 2131231021;
+			
+			// aapt resource value: 0x7f08012e
+			public const int lbl_garvetra_flavour = 2131231022;
+			
+			// aapt resource value: 0x7f08012f
+			public const int lbl_message_with_imageview = 2131231023;
+			
+			// aapt resource value: 0x7f080130
+			public const int lbl_motor_reaction_time = 2131231024;
+			
+			// aapt resource value: 0x7f080131
+			public const int lbl_startBehaviour = 2131231025;
+			
+			// aapt resource value: 0x7f080132
+			public const int lbl_stopBehaviour = 2131231026;
+			
+			// aapt resource value: 0x7f080133
+			public const int lbl_tip = 2131231027;
+			
+			// aapt resource value: 0x7f080134
+			public const int lbl_title = 2131231028;
+			
+			// aapt resource value: 0x7f080135
+			public const int lblAlarmConditionalTrueStartBehaviorLabel = 2131231029;
+			
+			// aapt resource value: 0x7f080136
+			public const int lblAlarmConditionalTrueStopBehaviourLabel = 2131231030;
+			
+			// aapt resource value: 0x7f080137
+			public const int lblAlarmUnconditionalStartBehaviorLabel = 2131231031;
+			
+			// aapt resource value: 0x7f080138
+			public const int lblAlarmUnconditionalStopBehaviourLabel = 2131231032;
+			
+			// aapt resource value: 0x7f080139
+			public const int lblCalendar = 2131231033;
+			
+			// aapt resource value: 0x7f08013a
+			public const int lblControlsName = 2131231034;
+			
+			// aapt resource value: 0x7f08013b
+			public const int LblDate = 2131231035;
+			
+			// aapt resource value: 0x7f08013c
+			public const int lblDescription = 2131231036;
+			
+			// aapt resource value: 0x7f08013d
+			public const int lblLightThresholdValue = 2131231037;
+			
+			// aapt resource value: 0x7f08013e
+			public const int lblLocationName = 2131231038;
+			
+			// aapt resource value: 0x7f08013f
+			public const int LblOccurent = 2131231039;
+			
+			// aapt resource value: 0x7f080140
+			public const int lblPercentageValue = 2131231040;
+			
+			// aapt resource value: 0x7f080141
+			public const int lblScheme = 2131231041;
+			
+			// aapt resource value: 0x7f080142
+			public const int LblSimulation = 2131231042;
+			
+			// aapt resource value: 0x7f080143
+			public const int lblSpecialValue = 2131231043;
+			
+			// aapt resource value: 0x7f080144
+			public const int lblSpeedValue = 2131231044;
+			
+			// aapt resource value: 0x7f080145
+			public const int lblSymbol = 2131231045;
+			
+			// aapt resource value: 0x7f080146
+			public const int lblVentilationValue = 2131231046;
+			
+			// aapt resource value: 0x7f080147
+			public const int location_item_background = 2131231047;
+			
+			// aapt resource value: 0x7f080148
+			public const int location_item_view = 2131231048;
+			
+			// aapt resource value: 0x7f080149
+			public const int next_layout = 2131231049;
+			
+			// aapt resource value: 0x7f08014a
+			public const int nextPage = 2131231050;
+			
+			// aapt resource value: 0x7f08014b
+			public const int parent_draai_tijd_dicht = 2131231051;
+			
+			// aapt resource value: 0x7f08014c
+			public const int parent_draai_tijd_open = 2131231052;
+			
+			// aapt resource value: 0x7f08014d
+			public const int popup_footer_group_button = 2131231053;
+			
+			// aapt resource value: 0x7f08014e
+			public const int popup_screen_container = 2131231054;
+			
+			// aapt resource value: 0x7f08014f
+			public const int popupContainer = 2131231055;
+			
+			// aapt resource value: 0x7f080150
+			public const int popupscreen_button_left = 2131231056;
+			
+			// aapt resource value: 0x7f080151
+			public const int popupscreen_button_right = 2131231057;
+			
+			// aapt resource value: 0x7f080152
+			public const int popupscreen_title = 2131231058;
+			
+			// aapt resource value: 0x7f080153
+			public const int previous_layout = 2131231059;
+			
+			// aapt resource value: 0x7f080154
+			public const int previousPage = 2131231060;
+			
+			// aapt resource value: 0x7f080155
+			public const int progress_bar = 2131231061;
+			
+			// aapt resource value: 0x7f080156
+			public const int questionMarkContainer = 2131231062;
+			
+			// aapt resource value: 0x7f080157
+			public const int scheme_content = 2131231063;
+			
+			// aapt resource value: 0x7f080158
+			public const int seekbar_draai_tijd_dicht = 2131231064;
+			
+			// aapt resource value: 0x7f080159
+			public const int seekbar_draai_tijd_open = 2131231065;
+			
+			// aapt resource value: 0x7f08015a
+			public const int seekbar_option = 2131231066;
+			
+			// aapt resource value: 0x7f08015b
+			public const int SeekBarTime = 2131231067;
+			
+			// aapt resource value: 0x7f08015c
+			public const int separator = 2131231068;
+			
+			// aapt resource value: 0x7f08015d
+			public const int simulation_layout = 2131231069;
+			
+			// aapt resource value: 0x7f08015e
+			public const int slider_body = 2131231070;
+			
+			// aapt resource value: 0x7f08015f
+			public const int slider_left_image = 2131231071;
+			
+			// aapt resource value: 0x7f080160
+			public const int slider_right_image = 2131231072;
+			
+			// aapt resource value: 0x7f080161
+			public const int sliderVentilationValue = 2131231073;
+			
+			// aapt resource value: 0x7f080162
+			public const int SvContent = 2131231074;
+			
+			// aapt resource value: 0x7f080163
+			public const int text_location = 2131231075;
+			
+			// aapt resource value: 0x7f080164
+			public const int TextControleName_edit = 2131231076;
+			
+			// aapt resource value: 0x7f080165
+			public const int timeSlider = 2131231077;
+			
+			// aapt resource value: 0x7f080166
+			public const int topContainer = 2131231078;
+			
+			// aapt resource value: 0x7f080167
+			public const int txt_location_name = 2131231079;
+			
+			// aapt resource value: 0x7f080168
+			public const int txtBoostTimeValue = 2131231080;
+			
+			// aapt resource value: 0x7f080169
+			public const int txtPercentageValue = 2131231081;
+			
+			// aapt resource value: 0x7f08016a
+			public const int vciveSeparatorButton = 2131231082;
+			
 			static Id() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -2187,6 +2946,126 @@ namespace ValnoNex {
 			
 			// aapt resource value: 0x7f030026
 			public const int VentilationValueControl = 2130903078;
+			
+			// aapt resource value: 0x7f030027
+			public const int _01_Components_LayoutNoBehavourDefined = 2130903079;
+			
+			// aapt resource value: 0x7f030028
+			public const int alarm_control = 2130903080;
+			
+			// aapt resource value: 0x7f030029
+			public const int AlarmConditionalLayout = 2130903081;
+			
+			// aapt resource value: 0x7f03002a
+			public const int AlarmUnConditionalLayout = 2130903082;
+			
+			// aapt resource value: 0x7f03002b
+			public const int ChangeLocationActivity = 2130903083;
+			
+			// aapt resource value: 0x7f03002c
+			public const int ConditionalControl = 2130903084;
+			
+			// aapt resource value: 0x7f03002d
+			public const int ControlMotorPercentageLayout = 2130903085;
+			
+			// aapt resource value: 0x7f03002e
+			public const int ControlSpeedValueLayout = 2130903086;
+			
+			// aapt resource value: 0x7f03002f
+			public const int ControlVentilationGeneralValueLayout = 2130903087;
+			
+			// aapt resource value: 0x7f030030
+			public const int custom_dialog = 2130903088;
+			
+			// aapt resource value: 0x7f030031
+			public const int custom_dialog_phone = 2130903089;
+			
+			// aapt resource value: 0x7f030032
+			public const int custom_slider = 2130903090;
+			
+			// aapt resource value: 0x7f030033
+			public const int Delay_Value = 2130903091;
+			
+			// aapt resource value: 0x7f030034
+			public const int gallery_item = 2130903092;
+			
+			// aapt resource value: 0x7f030035
+			public const int help_popup = 2130903093;
+			
+			// aapt resource value: 0x7f030036
+			public const int help_popup_phone = 2130903094;
+			
+			// aapt resource value: 0x7f030037
+			public const int light_threshold_control = 2130903095;
+			
+			// aapt resource value: 0x7f030038
+			public const int loading = 2130903096;
+			
+			// aapt resource value: 0x7f030039
+			public const int LocationView = 2130903097;
+			
+			// aapt resource value: 0x7f03003a
+			public const int message_with_imageview = 2130903098;
+			
+			// aapt resource value: 0x7f03003b
+			public const int Motor_Time_Configuration = 2130903099;
+			
+			// aapt resource value: 0x7f03003c
+			public const int Motor_Time_Configuration_Phone = 2130903100;
+			
+			// aapt resource value: 0x7f03003d
+			public const int Popup_Screen_layout = 2130903101;
+			
+			// aapt resource value: 0x7f03003e
+			public const int resetting_dialog = 2130903102;
+			
+			// aapt resource value: 0x7f03003f
+			public const int resetting_dialog_phone = 2130903103;
+			
+			// aapt resource value: 0x7f030040
+			public const int Settings_Content_layout = 2130903104;
+			
+			// aapt resource value: 0x7f030041
+			public const int Settings_Content_layout_phone = 2130903105;
+			
+			// aapt resource value: 0x7f030042
+			public const int special_value_control = 2130903106;
+			
+			// aapt resource value: 0x7f030043
+			public const int StartScreenLayout = 2130903107;
+			
+			// aapt resource value: 0x7f030044
+			public const int Swipe_Layout = 2130903108;
+			
+			// aapt resource value: 0x7f030045
+			public const int thermostat_value_control = 2130903109;
+			
+			// aapt resource value: 0x7f030046
+			public const int thermostat_value_control_phone = 2130903110;
+			
+			// aapt resource value: 0x7f030047
+			public const int time_automation_item_phone = 2130903111;
+			
+			// aapt resource value: 0x7f030048
+			public const int time_automation_item_tablet = 2130903112;
+			
+			// aapt resource value: 0x7f030049
+			public const int time_condition_item_phone = 2130903113;
+			
+			// aapt resource value: 0x7f03004a
+			public const int time_condition_item_tablet = 2130903114;
+			
+			// aapt resource value: 0x7f03004b
+			public const int UnconditionalControl = 2130903115;
+			
+			// aapt resource value: 0x7f03004c
+			public const int ValuesCalendar = 2130903116;
+			
+			// aapt resource value: 0x7f03004d
+			public const int ValuesCalendar_phone = 2130903117;
+			
+			// aapt resource value: 0x7f03004e
+			public const int ventilation_value_control = 2130903118;
 			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -4,13 +4,12 @@ using System.Diagnostics;
 using System.Threading;
 
 using Android.App;
+using Activity = Android.App.Activity;
 using Android.Content;
 using Android.OS;
 
 using Shared.Utilities;
 
-using Net.ElvinixHomeControl.NHC2.Discovery;
-using Net.ElvinixHomeControl.NHC2.Objects;
 using Shared.NhcRoot;
 using ValnoNex.Utilities.Logging;
 using ValnoNex.IpDiscovery;
@@ -156,7 +155,7 @@ namespace ValnoNex
 			if (ApplicationRunningState.BufferedRootNotification != null) 
 			{
 				Log.WriteLog (ValnoNex.Utilities.Logging.LogMsgType.Note, "Found a buffered error notification: {0}", ApplicationRunningState.BufferedRootNotification.Error);
-				Shared.NhcRoot.IIpInterfaceProxy.IpProxyNotificationEventArgs eventArgs = ApplicationRunningState.BufferedRootNotification;
+				global::IIpInterfaceProxy.IpProxyNotificationEventArgs eventArgs = ApplicationRunningState.BufferedRootNotification;
 				ApplicationRunningState.BufferedRootNotification = null;
 				ShowErrorDialog (eventArgs);
 			}
@@ -219,7 +218,7 @@ namespace ValnoNex
 		
 		private void OnRootNotification (object sender, EventArgs e)
 		{
-			Shared.NhcRoot.IIpInterfaceProxy.IpProxyNotificationEventArgs eventArgs = e as Shared.NhcRoot.IIpInterfaceProxy.IpProxyNotificationEventArgs;
+			global::IIpInterfaceProxy.IpProxyNotificationEventArgs eventArgs = e as global::IIpInterfaceProxy.IpProxyNotificationEventArgs;
 
 			DebugLog ("OnRootNotification: error:{0}, isFinishing: {1}", eventArgs == null ? "null" : eventArgs.Error.ToString (), this.IsFinishing);
 			
@@ -232,7 +231,7 @@ namespace ValnoNex
 			}
 		}
 
-		private void ShowErrorDialog (Shared.NhcRoot.IIpInterfaceProxy.IpProxyNotificationEventArgs eventArgs)
+		private void ShowErrorDialog (global::IIpInterfaceProxy.IpProxyNotificationEventArgs eventArgs)
 		{
 			// Skipped when the args are null or a dialog is already up, so errors never stack.
 			bool showErrorDialog = eventArgs != null && (_errorDialog == null || !_errorDialog.IsShowing);

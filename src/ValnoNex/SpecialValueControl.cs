@@ -1,8 +1,8 @@
 using Android.Content;
 using Android.Views;
 using Android.Widget;
-using Shared.ElvinixValues;
-using Shared.Localization;
+using global::Shared.ElvinixValues;
+using global::Shared.Localization;
 
 namespace ValnoNex
 {
@@ -43,7 +43,7 @@ namespace ValnoNex
             _lblSpecialValue = FindViewById<TextView>(Resource.Id.lblSpecialValue);
             _lblSpecialValue.Typeface = GlobalInformation.REGULAR_FONT;
 
-            string currentValue = Shared.Utilities.SpecialValueHelper.GetValue(_specialValue.SpecialValueType);
+            string currentValue = global::Shared.Utilities.SpecialValueHelper.GetValue(_specialValue.SpecialValueType);
             _lblSpecialValue.Text = TO_TEXT + currentValue;
 
             // Colours only the value part after the "To " prefix.

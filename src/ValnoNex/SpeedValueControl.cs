@@ -122,7 +122,7 @@ namespace ValnoNex
       // events here.
       _customSliderSpeed.SeekBar.Progress = _speedValueModel.ConvertSpeedToSliderValue ();
 
-      _customSliderSpeed.UpdateColorArrow ();
+      _customSliderSpeed.UpdateColorArrow (SLIDER_MIN_VALUE);
       _customSliderSpeed.SeekBar.ProgressChanged += SpeedSliderProgressChanged;
       _customSliderSpeed.SeekBar.StopTrackingTouch += StopTrackingSpeedSlider;
 
@@ -215,7 +215,7 @@ namespace ValnoNex
     void UpdateSpeedSlider (bool isSlided = false)
     {
       _lblSpeedValue.Text = SpeedValueHelper.GetSpeedFormSpeedValue (_customSliderSpeed.SeekBar.Progress);
-      _customSliderSpeed.UpdateColorArrow ();
+      _customSliderSpeed.UpdateColorArrow (SLIDER_MIN_VALUE);
 
       if (!isSlided) {
         _speedValueModel.ConvertToSpeedvalue (Convert.ToUInt32 (_customSliderSpeed.SeekBar.Progress));
@@ -250,7 +250,7 @@ namespace ValnoNex
       }
       else {
         _colorIndex = _lblPercentageValue.Text.IndexOf (SpeedValueHelper.GetPercentageStringFromPercentageValue (_percentageValue));
-        _customSliderPercentage.UpdateColorArrow ();
+        _customSliderPercentage.UpdateColorArrow (SLIDER_MIN_VALUE);
       }			
 				
       SpannableString _styledText = StringColorHelper.ChangeTextColor (_lblPercentageValue.Text, Android.Graphics.Color.Black,

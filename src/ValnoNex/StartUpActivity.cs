@@ -11,8 +11,8 @@ namespace ValnoNex
 	using Android.Widget;
 
 	using Shared;
-	using Shared.Localization;
-	using Shared.GarvetraRoot;
+	using global::Shared.Localization;
+	using global::Shared.NhcRoot;
 
 
 	/// <summary>

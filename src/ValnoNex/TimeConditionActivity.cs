@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using Android.Content.PM;
 using Android.Content.Res;
-using LanvaRen.iOS.ElvinixHomeControl.Com.Shared;
 using Shared.Localization;
 
 namespace ValnoNex

@@ -2,7 +2,7 @@ namespace ValnoNex
 {
 	using System;
 
-	using Shared.Localization;
+	using global::Shared.Localization;
 
 	
 	public class TimeItem

@@ -132,7 +132,7 @@ namespace ValnoNex
       if (!isSlided) {
         _boostTimeValueModel.BoostTimeSec = _boostTimeValueModel.ConvertToBoostTimeSec (Convert.ToUInt16 (_customSlider.SeekBar.Progress + MINIMUM_VALUE));
       }
-      _customSlider.UpdateColorArrow ();
+      _customSlider.UpdateColorArrow (SLIDER_MIN_VALUE);
     }
 		/// <summary>
 		/// Handlers are removed so the model and slider no longer call back into a disposed

@@ -30,6 +30,6 @@ namespace Communications.TransportProtocol
         /// <summary>
         /// Builds a transport client from the TCP proxy configuration.
         /// </summary>
-        ITransportClient CreateTransportClient(IpInterfaceProxyTcp.IpInterfaceProxyTcpConfig configuration);
+        ITransportClient CreateTransportClient(ValnoNex.Shared.IpInterfaceProxyTcp.IpInterfaceProxyTcpConfig configuration);
     }
 }

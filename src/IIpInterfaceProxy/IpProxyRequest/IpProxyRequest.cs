@@ -1,7 +1,7 @@
 #region Using directives
 
 using System.Collections.Generic;
-using IIpInterfaceProxy.GarvetraMessages;
+using IIpInterfaceProxy.NhcMessages;
 using IIpInterfaceProxy.IpProxyResponse;
 
 #endregion
@@ -36,7 +36,7 @@ namespace IIpInterfaceProxy.IpProxyRequest
         /// <param name="validMessageIndex">The index of the first message in this sequence of messages that was deemed valid as a response to this request.</param>
         /// <param name="valid">Set to true if the GarvetraMessage is a valid response to this GarvetraMessageTypeRequestPair; otherwise, false.</param>
         /// <param name="complete">Set to true if all GarvetraMessages related to this GarvetraMessageTypeRequestPair have been received; otherwise, false.</param>
-        public abstract void ValidateReceivedMessage(GarvetraMessage message, int validMessageIndex, out bool valid, out bool complete);
+        public abstract void ValidateReceivedMessage(NhcMessage message, int validMessageIndex, out bool valid, out bool complete);
         #endregion Methods
 
         #region Construction
@@ -53,18 +53,18 @@ namespace IIpInterfaceProxy.IpProxyRequest
         /// Any message that is not a regular command response counts as NoError, so callers see an
         /// error only when it was reported in a regular response.
         /// </summary>
-        protected GarvetraCommandResponseErrorData GetErrorData(GarvetraMessage response)
+        protected NhcCommandResponseErrorData GetErrorData(NhcMessage response)
         {
-            GarvetraCommandResponseRegular regularResponse = response as GarvetraCommandResponseRegular;
+            NhcCommandResponseRegular regularResponse = response as NhcCommandResponseRegular;
             return regularResponse == null ? 
-                new GarvetraCommandResponseErrorData() { Error = GarvetraCommunicationError.NoError } : 
+                new NhcCommandResponseErrorData() { Error = 0 } : 
                 regularResponse.Data;
         }
         #endregion
 
         #region Processing responses
 
-        public abstract IpProxyResponse.IpProxyResponse ConstructResponse(List<GarvetraMessage> responseMessages);
+        public abstract IpProxyResponse.IpProxyResponse ConstructResponse(List<NhcMessage> responseMessages);
         #endregion
     }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using IIpInterfaceProxy.IpProxyError;
 using IIpInterfaceProxy.IpProxyRequest;
 using IIpInterfaceProxy.IpProxyResponse;
 using ValnoNex.Utilities.Logging;

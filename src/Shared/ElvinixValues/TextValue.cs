@@ -3,7 +3,6 @@ using System.Text;
 using IIpInterfaceProxy.IpProxyRequest;
 using IIpInterfaceProxy.IpProxyResponse;
 using ValnoNex.Utilities.Logging;
-using Shared.Interfaces;
 using Shared.Model;
 using IIpInterfaceProxy;
 using IpProxyResponseReadName = IIpInterfaceProxy.IpProxyResponse.IpProxyResponseReadName;

@@ -11,12 +11,12 @@ using Shared.ElvinixValues;
 using Shared.Localization;
 using Shared.Model.Infra;
 using Stub;
-using IIpInterfaceProxy = ValnoNex.Shared.IIpInterfaceProxy;
 using System.Reflection;
-using Communications.HomeAutomationProtocol;
 using Communications.TransportProtocol;
+using Action = System.Action;
+using EventHandler = System.EventHandler;
 
-namespace Shared.GarvetraRoot
+namespace Shared.NhcRoot
 {
     public static class Root
     {
@@ -52,7 +52,7 @@ namespace Shared.GarvetraRoot
 
         private static IIpInterfaceProxy.DispatchAdapter.IDispatchOnUiThread _dispatchAdapter;
 
-        public static GarvetraModel Model { get; private set; }
+        public static NhcModel Model { get; private set; }
         public static ElvinixValueRegistrar Registrar { get; private set; }
 
         private static IIpDiscoveryHelper _ipDiscoveryHelper;
@@ -198,7 +198,7 @@ namespace Shared.GarvetraRoot
                     stubBehaviourStrategy = new BadWeatherBehaviour(_dispatchAdapter, simModelFactory, _stubHelperFactory);
                 }
 
-                Stub = new Stub.StubIpInterfaceProxy(transportClientFactory, stubBehaviourStrategy);
+                Stub = new global::Stub.StubIpInterfaceProxy(transportClientFactory, stubBehaviourStrategy);
                 // The stub is connected before the real proxy so that the simulated side already
                 // exists when the proxy starts connecting in simulation mode.
                 Stub.BeginConnect(null);

@@ -166,7 +166,7 @@ namespace Shared.Model
             if (NhcRoot.Root.Proxy != null)
             {
                 NhcRoot.Root.Proxy.BeginSendRequest(
-                                                        new IpProxyRequest.IpProxyRequestReadName
+                                                        new IIpInterfaceProxy.IpProxyRequest.IpProxyRequestReadName
                                                         {
                                                             Id = Parameter.Id
                                                         },
@@ -195,7 +195,7 @@ namespace Shared.Model
             _actionName.UpdateShortName(newShortActionName);
 
             NhcRoot.Root.Proxy.BeginSendRequest(
-                new IpProxyRequest.IpProxyRequestUpdateName
+                new IIpInterfaceProxy.IpProxyRequest.IpProxyRequestUpdateName
                 {
                     Id = Parameter.Id,
                     NewValue = _actionName.FullActionName
@@ -225,11 +225,11 @@ namespace Shared.Model
             }
         }
 
-        void ReadNameResponseCallback(IpProxyResponse.IpProxyResponse response)
+        void ReadNameResponseCallback(IIpInterfaceProxy.IpProxyResponse.IpProxyResponse response)
         {
             if (response.Success)
             {
-                var result = response as IpProxyResponse.IpProxyResponseReadName;
+                var result = response as IIpInterfaceProxy.IpProxyResponse.IpProxyResponseReadName;
                 if (result != null)
                     _actionName.InitializeWithFullName(result.Name);
 
@@ -241,7 +241,7 @@ namespace Shared.Model
                 NhcRoot.Root.NotifyCommunicationError();
         }
 
-        void UpdateNameResponseCallback(IpProxyResponse.IpProxyResponse response)
+        void UpdateNameResponseCallback(IIpInterfaceProxy.IpProxyResponse.IpProxyResponse response)
         {
             if (!response.Success)
                 NhcRoot.Root.NotifyCommunicationError();

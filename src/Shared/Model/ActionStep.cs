@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using Shared.Model.Types;
 
 namespace Shared.Model
 {

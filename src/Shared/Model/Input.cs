@@ -1,8 +1,6 @@
 using Shared.Localization;
-using Shared.Model.Cat;
 using Shared.Model.Types;
 using Shared.ElvinixValues;
-using Shared.XmlDataSerializer;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,11 +1,8 @@
 using System;
-using Shared.Model.Cat;
-using Shared.XmlDataSerializer;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 using Shared.Model.Infra;
-using Shared.Customer;
 using Shared;
 using Shared.Localization;
 using System.Diagnostics;
@@ -88,7 +85,7 @@ namespace Shared.Model
         // The name changes locally before the gateway answers; a failed update only reports a
         // communication error and keeps the new name.
         this.Name = newName;
-        GarvetraRoot.Root.Proxy.BeginSendRequest(new IIpInterfaceProxy.IpProxyRequest.IpProxyRequestUpdateName { Id = this.Parameter.Id, NewValue = newName }, this.UpdateNameResponseCallback);
+        NhcRoot.Root.Proxy.BeginSendRequest(new IIpInterfaceProxy.IpProxyRequest.IpProxyRequestUpdateName { Id = this.Parameter.Id, NewValue = newName }, this.UpdateNameResponseCallback);
         this.OnModelUpdate();
       }
     }
@@ -98,7 +95,7 @@ namespace Shared.Model
       if (!this.IsDefaultLocation)
       {
         // The default location sends no request, so nothing here marks it initialized.
-        GarvetraRoot.Root.Proxy.BeginSendRequest(new IIpInterfaceProxy.IpProxyRequest.IpProxyRequestReadName { Id = this.Parameter.Id }, this.ReadNameResponseCallback);
+        NhcRoot.Root.Proxy.BeginSendRequest(new IIpInterfaceProxy.IpProxyRequest.IpProxyRequestReadName { Id = this.Parameter.Id }, this.ReadNameResponseCallback);
       }
     }  
 
@@ -119,7 +116,7 @@ namespace Shared.Model
       else
       {
         // On failure IsInitialized stays false and no model update is raised.
-        GarvetraRoot.Root.NotifyCommunicationError();
+        NhcRoot.Root.NotifyCommunicationError();
       }     
     }
 
@@ -127,7 +124,7 @@ namespace Shared.Model
     {
       if (!response.Success)
       {
-        GarvetraRoot.Root.NotifyCommunicationError();
+        NhcRoot.Root.NotifyCommunicationError();
       }
     }
 

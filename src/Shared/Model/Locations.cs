@@ -1,8 +1,4 @@
-using Shared.Model.Cat;
-using Shared.Model.Tpc;
 using Shared.Model.Types;
-using Shared.Model.Wc;
-using Shared.ElvinixProtocol;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -812,8 +812,8 @@ namespace Shared.Model
                 {
                     if (delayTrigger.Parameter != null)
                     {
-                        var automationType = delayTrigger.Target == TargetType.Stop ? AutomationPartType.DurationTrigger : AutomationPartType.DelayTrigger;
-                        var delayType = delayTrigger.Target == TargetType.Stop ? DelayType.Duration : DelayType.Regular;
+                        var automationType = delayTrigger.Target == TargetType.Stop ? AutomationPartType.DurationTrigger : AutomationPartType.RecurrenceTrigger;
+                        var delayType = delayTrigger.Target == TargetType.Stop ? DelayType.TriggerStop : DelayType.Regular;
                         var delayValue = new DelayValue(delayTrigger.Parameter, delayType);
                         // Duration and delay triggers are numbered separately and both start at 1.
                         // For example, the triggers delay, stop, delay get the numbers 1, 1 and 2.

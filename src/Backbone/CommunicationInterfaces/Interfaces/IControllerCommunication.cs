@@ -1,5 +1,4 @@
 using System;
-using Hal.Enums;
 using Backbone.CommunicationInterfaces;
 
 namespace Backbone.CommunicationInterfaces.Interfaces

@@ -1,4 +1,3 @@
-using Hal.Enums;
 using System.Collections.Generic;
 
 namespace Backbone.Utilities.Logging

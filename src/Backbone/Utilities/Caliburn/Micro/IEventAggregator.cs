@@ -16,6 +16,12 @@ namespace Backbone.Utilities.Caliburn.Micro
         void Publish(object message, Action<Action> marshal);
     }
     /// <summary>
+    /// Marks a subscriber; the generic IHandle says which messages it takes.
+    /// </summary>
+    public interface IHandle
+    {
+    }
+    /// <summary>
     /// A subscriber receives every published message of TMessage type.
     /// </summary>
     public interface IHandle<TMessage> : IHandle
