@@ -213,7 +213,9 @@ namespace ValnoNex
 		/// </summary>
 		private void ActionStateTimerTick (object sender, ElapsedEventArgs e)
 		{
-			Root.Registrar.UpdateActionStateValues ();
+			// The timer runs from the first screen on, before Root.Create and after Root.Destroy, which leave no
+			// registrar; an exception on this timer thread would end the process.
+			Root.Registrar?.UpdateActionStateValues ();
 		}
 		
 		private void OnRootNotification (object sender, EventArgs e)

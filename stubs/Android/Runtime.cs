@@ -148,7 +148,7 @@ namespace Android.Runtime
                     app.OnCreate();
                 }
                 ActivityManager.Foreground = true;
-                Application.Context.StartActivity(new Intent(Application.Context, activity).SetFlags(ActivityFlags.NewTask));
+                Application.Context.StartActivity(new Intent(Application.Context, activity).SetFlags(ActivityFlags.ClearTask | ActivityFlags.NewTask));
             });
         }
 
