@@ -275,11 +275,11 @@ namespace IpInterfaceProxyTcp
             _transportClient.Received += transportClient_Received;
             _transportClient.Sent += transportClient_Sent;
             _transportClient.Error += transportClient_Error;
-            _tcpClient.Connect();
 
-            // Verifying must hold when the handshake callbacks run; otherwise they only log an
-            // error.
+            // Verifying must hold when the handshake callbacks run, which can be inside Connect;
+            // otherwise they only log an error.
             State = IIpInterfaceProxy.ProxyState.Verifying;
+            _tcpClient.Connect();
         }
 
         /// <summary>
@@ -634,17 +634,16 @@ namespace IpInterfaceProxyTcp
             Log.WriteLog(LogMsgType.Error, "TCP client error '{0}'", message);
             Log.WriteLog(exception);
 
-            /* If we are trying to discover the IP Interface and we get connection refused
-             * we may be using an old version of the Ip Interface.
+            /* A connection refused while connecting to the discovered IP Interface means no
+             * connection could be made, not that one was lost.
              */
-            if(State == IIpInterfaceProxy.ProxyState.Discovering 
+            if(State == IIpInterfaceProxy.ProxyState.Verifying 
                 && exception is SocketException 
                 && ((SocketException)exception).SocketErrorCode == SocketError.ConnectionRefused)
             {
-                Log.WriteLog(LogMsgType.Error, "Connection refused by the discovered IP Interface. Assuming IP Interface version is too old.");
-                State = IIpInterfaceProxy.ProxyState.VersionMismatch;
-                ProxyNotification(new IpProxyNotification() { Error = ErrorEnum.AppVersionGreaterThanSystemVersion });
-                                                                // notify CommunicationHandler that Ip int version was too low
+                Log.WriteLog(LogMsgType.Error, "Connection refused by the discovered IP Interface.");
+                State = IIpInterfaceProxy.ProxyState.ConnectionError;
+                ProxyNotification(new IpProxyNotification() { Error = ErrorEnum.ConnectionError });
             }
             else
             {

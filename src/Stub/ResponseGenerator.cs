@@ -262,11 +262,11 @@ namespace Stub
 
         public void Visit(NhcCommandRequestClearEnergyChannelData command)
         {
-            var ack = new NhcEventResponseAckData()
+            var ack = new NhcCommandResponseErrorData()
             {
-                Res = 1/*NOk*/,
+                Error = 1/*NOk*/,
             };
-            var response = new NhcEventResponseAck()
+            var response = new NhcCommandResponseClearEnergyChannelData()
             {
                 Data = ack,
             };
@@ -275,11 +275,11 @@ namespace Stub
 
         public void Visit(NhcCommandRequestWriteEnergyChannelData command)
         {
-            var ack = new NhcEventResponseAckData()
+            var ack = new NhcCommandResponseErrorData()
             {
-                Res = 1/*NOk*/,
+                Error = 1/*NOk*/,
             };
-            var response = new NhcEventResponseAck()
+            var response = new NhcCommandResponseWriteEnergyChannelData()
             {
                 Data = ack,
             };
@@ -288,11 +288,11 @@ namespace Stub
 
         public void Visit(NhcCommandRequestWriteTariffData command)
         {
-            var ack = new NhcEventResponseAckData()
+            var ack = new NhcCommandResponseErrorData()
             {
-                Res = 1/*NOk*/,
+                Error = 1/*NOk*/,
             };
-            var response = new NhcEventResponseAck()
+            var response = new NhcCommandResponseWriteTariffData()
             {
                 Data = ack,
             };
@@ -301,11 +301,11 @@ namespace Stub
 
         public void Visit(NhcCommandRequestResetTariffData command)
         {
-            var ack = new NhcEventResponseAckData()
+            var ack = new NhcCommandResponseErrorData()
             {
-                Res = 1/*NOk*/,
+                Error = 1/*NOk*/,
             };
-            var response = new NhcEventResponseAck()
+            var response = new NhcCommandResponseResetTariffData()
             {
                 Data = ack,
             };
@@ -314,11 +314,11 @@ namespace Stub
 
         public void Visit(NhcCommandRequestCommitTariffData command)
         {
-            var ack = new NhcEventResponseAckData()
+            var ack = new NhcCommandResponseErrorData()
             {
-                Res = 1/*NOk*/,
+                Error = 1/*NOk*/,
             };
-            var response = new NhcEventResponseAck()
+            var response = new NhcCommandResponseCommitTariffData()
             {
                 Data = ack,
             };

@@ -50,14 +50,14 @@ namespace IIpInterfaceProxy.IpProxyRequest
         #region Utilities
 
         /// <summary>
-        /// Any message that is not a regular command response counts as NoError, so callers see an
-        /// error only when it was reported in a regular response.
+        /// Reads the error of a regular command response, or the error code another command
+        /// response carried instead of its data; any other message counts as NoError.
         /// </summary>
         protected NhcCommandResponseErrorData GetErrorData(NhcMessage response)
         {
             NhcCommandResponseRegular regularResponse = response as NhcCommandResponseRegular;
             return regularResponse == null ? 
-                new NhcCommandResponseErrorData() { Error = 0 } : 
+                (response as NhcCommandResponse)?.ErrorData ?? new NhcCommandResponseErrorData() { Error = 0 } : 
                 regularResponse.Data;
         }
         #endregion

@@ -31,11 +31,14 @@ namespace IIpInterfaceProxy.NhcMessages
             visitor.Visit(this);
         }
 
+        /// <summary>
+        /// Follows from Data; a length read from JSON is ignored.
+        /// </summary>
         [DataMember(Name = "len", Order = 3)]
         public int Length
         {
             get { return Data.Count(); }
-            set { throw new NotSupportedException(); }
+            set { }
         }
 
         [DataMember(Name = "data", Order = 4)]

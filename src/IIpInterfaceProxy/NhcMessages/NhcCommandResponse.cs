@@ -14,5 +14,11 @@ namespace IIpInterfaceProxy.NhcMessages
         /// </summary>
         [DataMember(Name = "cmd", IsRequired = true, Order = 0)]
         public string Command { get; set; }
+
+        /// <summary>
+        /// The error of an error reply to a command whose data is normally something else, such as a
+        /// list; set by NhcMessageFactory, null otherwise.
+        /// </summary>
+        public NhcCommandResponseErrorData ErrorData { get; set; }
     }
 }

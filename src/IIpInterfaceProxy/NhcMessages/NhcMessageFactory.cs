@@ -184,7 +184,17 @@ namespace IIpInterfaceProxy.NhcMessages
                     Type instantiatedClassType = _messageCategories[category][guiProgrammerModelType].GetType();
                     // Newtonsoft maps properties by the DataMember names, so the JSON keys must
                     // match those attributes rather than the C# property names.
-                    message = (NhcMessage)JsonConvert.DeserializeObject(jsonMessage, instantiatedClassType);
+                    try
+                    {
+                        message = (NhcMessage)JsonConvert.DeserializeObject(jsonMessage, instantiatedClassType);
+                    }
+                    catch (JsonException) when (!isRequest && parsedJsonMessage["data"] is JObject)
+                    {
+                        // An error reply {"cmd":…,"data":{"error":n}} to a request whose data is
+                        // normally a list keeps the command's type and carries the error code.
+                        message = (NhcMessage)Activator.CreateInstance(instantiatedClassType);
+                        ((NhcCommandResponse)message).ErrorData = parsedJsonMessage["data"].ToObject<NhcCommandResponseErrorData>();
+                    }
                 }
                 else
                 {

@@ -16,7 +16,7 @@ namespace ValnoNex.IpDiscovery
     public class IpInterfaceDiscovery
     {
         /// <summary>
-        /// This field is not read anywhere in this class.
+        /// How long the discovery collects answers, in milliseconds.
         /// </summary>
         public int DiscoveryTimeOut = 1500;
 
@@ -38,7 +38,7 @@ namespace ValnoNex.IpDiscovery
             try
             {
                 _logger.Write(LogMsgType.Note, "Running IpDiscovery v" + AssemblyTools.AssemblyVersion.ToString(CultureInfo.InvariantCulture));
-                var deviceFinder = new IPDeviceEnumerator(_ipDiscoveryHelper);
+                var deviceFinder = new IPDeviceEnumerator(_ipDiscoveryHelper) { TimeOut = DiscoveryTimeOut };
                 var devices = deviceFinder.ExecuteDiscovery();
                 // Only device types 14 and 59 count as IP interface units.
                 var ipInterfaces = devices.Where(d => (d.Type == 14) || (d.Type == 59)).ToList();

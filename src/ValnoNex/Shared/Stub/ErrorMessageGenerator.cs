@@ -240,16 +240,16 @@ namespace ValnoNex.Shared.Stub
         }
 
         /// <summary>
-        /// The energy channel and tariff write requests below all get a NOk ack, both here and in
-        /// ResponseGenerator.
+        /// The energy channel and tariff write requests below all get an error reply (code 1, NOk),
+        /// both here and in ResponseGenerator.
         /// </summary>
         public void Visit(NhcCommandRequestClearEnergyChannelData command)
         {
-            var ack = new NhcEventResponseAckData()
+            var ack = new NhcCommandResponseErrorData()
             {
-                Res = 1/*NOk*/,
+                Error = 1/*NOk*/,
             };
-            var response = new NhcEventResponseAck()
+            var response = new NhcCommandResponseClearEnergyChannelData()
             {
                 Data = ack,
             };
@@ -258,11 +258,11 @@ namespace ValnoNex.Shared.Stub
 
         public void Visit(NhcCommandRequestWriteEnergyChannelData command)
         {
-            var ack = new NhcEventResponseAckData()
+            var ack = new NhcCommandResponseErrorData()
             {
-                Res = 1/*NOk*/,
+                Error = 1/*NOk*/,
             };
-            var response = new NhcEventResponseAck()
+            var response = new NhcCommandResponseWriteEnergyChannelData()
             {
                 Data = ack,
             };
@@ -271,11 +271,11 @@ namespace ValnoNex.Shared.Stub
 
         public void Visit(NhcCommandRequestWriteTariffData command)
         {
-            var ack = new NhcEventResponseAckData()
+            var ack = new NhcCommandResponseErrorData()
             {
-                Res = 1/*NOk*/,
+                Error = 1/*NOk*/,
             };
-            var response = new NhcEventResponseAck()
+            var response = new NhcCommandResponseWriteTariffData()
             {
                 Data = ack,
             };
@@ -284,11 +284,11 @@ namespace ValnoNex.Shared.Stub
 
         public void Visit(NhcCommandRequestResetTariffData command)
         {
-            var ack = new NhcEventResponseAckData()
+            var ack = new NhcCommandResponseErrorData()
             {
-                Res = 1/*NOk*/,
+                Error = 1/*NOk*/,
             };
-            var response = new NhcEventResponseAck()
+            var response = new NhcCommandResponseResetTariffData()
             {
                 Data = ack,
             };
@@ -297,11 +297,11 @@ namespace ValnoNex.Shared.Stub
 
         public void Visit(NhcCommandRequestCommitTariffData command)
         {
-            var ack = new NhcEventResponseAckData()
+            var ack = new NhcCommandResponseErrorData()
             {
-                Res = 1/*NOk*/,
+                Error = 1/*NOk*/,
             };
-            var response = new NhcEventResponseAck()
+            var response = new NhcCommandResponseCommitTariffData()
             {
                 Data = ack,
             };
