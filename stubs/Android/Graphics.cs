@@ -36,7 +36,9 @@ namespace Android.Graphics
         public void DrawLine(float startX, float startY, float stopX, float stopY, Paint paint) { }
         public void DrawRect(RectF rect, Paint paint) { }
         public void DrawRoundRect(RectF rect, float rx, float ry, Paint paint) { }
-        public void DrawText(string text, float x, float y, Paint paint) { }
+        // The texts drawn, each with its x, so the host can show what a view draws.
+        internal readonly System.Collections.Generic.List<string> texts = new System.Collections.Generic.List<string>();
+        public void DrawText(string text, float x, float y, Paint paint) => texts.Add(text + "@" + (int)x);
     }
 
     public class Paint : Java.Lang.Object

@@ -148,6 +148,8 @@ namespace Android.Runtime
                     app.OnCreate();
                 }
                 ActivityManager.Foreground = true;
+                // A launch is a fresh start: no window of an earlier run stays up.
+                foreach (var dialog in ActivityManager.Dialogs.ToList()) dialog.Dismiss();
                 Application.Context.StartActivity(new Intent(Application.Context, activity).SetFlags(ActivityFlags.ClearTask | ActivityFlags.NewTask));
             });
         }
@@ -172,6 +174,14 @@ namespace Android.Runtime
         }
 
         public static bool WaitIdle(int timeoutMs = 10000, int horizonMs = 1000) => Looper.WaitIdle(timeoutMs, horizonMs);
+
+        /// <summary>Draws the view as the screen would and returns the texts it drew ("text@x"), on the UI thread.</summary>
+        public static string Drawn(Android.Views.View view)
+        {
+            var canvas = new Android.Graphics.Canvas();
+            view.Draw(canvas);
+            return string.Join(" ", canvas.texts);
+        }
 
         public static Activity Current => Run(() => ActivityManager.Top);
         public static IReadOnlyList<Dialog> Dialogs => Run(() => ActivityManager.VisibleDialogs());

@@ -133,11 +133,16 @@ namespace Android.Views
         public Java.Lang.Object Tag { get; set; }
         public ViewGroup.LayoutParams LayoutParameters { get; set; }
         public Drawable Background { get; set; }
-        public Animations.Animation Animation { get; set; }
+        Animations.Animation animation;
+        // As on a device's next frame: an animation set on a view plays.
+        public Animations.Animation Animation { get => animation; set { animation = value; value?.Start(); } }
         public IViewParent Parent { get; internal set; }
         public Resources Resources => Resources.Instance;
         public ViewTreeObserver ViewTreeObserver => observer ??= new ViewTreeObserver();
-        public int Width => 0;
+        // Laid out plainly: a weighted share of a horizontal row, else a fixed width, match_parent as wide as the parent (the screen at the top), wrap_content 0.
+        public int Width => LayoutParameters is LinearLayout.LayoutParams { Weight: > 0 } w && Parent is LinearLayout { Orientation: Android.Widget.Orientation.Horizontal } row
+            ? (int)(row.Width * w.Weight / row.children.Sum(c => (c.LayoutParameters as LinearLayout.LayoutParams)?.Weight ?? 0))
+            : LayoutParameters == null || LayoutParameters.Width == ViewGroup.LayoutParams.MatchParent ? (Parent as View)?.Width ?? Screen.Width : Math.Max(LayoutParameters.Width, 0);
         public int Height => 0;
         public int Left => 0;
         public int Top => 0;
@@ -182,7 +187,7 @@ namespace Android.Views
         public bool Post(Java.Lang.IRunnable action) { Looper.Post(action.Run); return true; }
         public bool PostDelayed(Java.Lang.IRunnable action, long delayMillis) { Looper.Post(action.Run, delayMillis); return true; }
 
-        public void StartAnimation(Animations.Animation animation) { Animation = animation; animation.Start(); }
+        public void StartAnimation(Animations.Animation animation) => Animation = animation;
         public void ClearAnimation() { Animation?.Cancel(); Animation = null; }
         public void BringToFront() { if (Parent is ViewGroup g && g.children.Remove(this)) g.children.Add(this); }
         public bool GetLocalVisibleRect(Rect r) => Visibility == ViewStates.Visible;
@@ -192,6 +197,7 @@ namespace Android.Views
         public void RequestLayout() { }
         public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) { }
+        public void Draw(Canvas canvas) => OnDraw(canvas);
         protected virtual void OnDraw(Canvas canvas) { }
         protected void SetMeasuredDimension(int measuredWidth, int measuredHeight) => MeasuredWidth = measuredWidth;
         public void ScrollTo(int x, int y) => ScrollY = y;

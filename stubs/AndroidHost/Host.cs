@@ -15,7 +15,7 @@ namespace AndroidHost
     public static class Host
     {
         public const string Commands =
-            "tap <id|text>, longtap <id|text>, type <id|text> <text>, slide <id|text> <progress>, item <id> <n>, longitem <id> <n>, " +
+            "tap <id|text>, longtap <id|text>, type <id|text> [<text>], slide <id|text> <progress>, item <id> <n>, longitem <id> <n>, swipe <id|text> left|right, drag <id|text> <x> <y> <x2> <y2>, " +
             "back, home, screenoff, resume, wait <seconds>, show, quit";
 
         /// <summary>Creates the app's [Application] class and launches its MainLauncher activity.</summary>
@@ -35,10 +35,13 @@ namespace AndroidHost
             {
                 case "tap": var tapped = Find(arg); Device.Run(() => Bubble(tapped, v => v.PerformClick())); break;
                 case "longtap": var pressed = Find(arg); Device.Run(() => Bubble(pressed, v => v.PerformLongClick())); break;
-                case "type": WithLastNumberOrText(arg, (v, text) => ((TextView)v).Text = text); break;
+                case "type": if (arg.Contains(' ')) WithLastNumberOrText(arg, (v, text) => ((TextView)v).Text = text); else { var box = Find(arg); Device.Run(() => ((TextView)box).Text = ""); } break;
                 case "slide": WithLastNumberOrText(arg, (v, text) => Slider(v).Drag(int.Parse(text))); break;
-                case "item": WithLastNumberOrText(arg, (v, n) => { var list = (AdapterView)v; list.PerformItemClick(list.GetChildAt(int.Parse(n)), int.Parse(n), int.Parse(n)); }); break;
-                case "longitem": WithLastNumberOrText(arg, (v, n) => ((AdapterView)v).PerformItemLongClick(int.Parse(n))); break;
+                // A tap on the n-th item: an item that handles its own clicks takes it, else the list (its touch listener, then its item click).
+                case "item": WithLastNumberOrText(arg, (v, n) => { var list = (AdapterView)v; var child = list.GetChildAt(int.Parse(n)); if (child == null || !child.PerformClick()) { Swipe(list, 500, 500); list.PerformItemClick(child, int.Parse(n), int.Parse(n)); } }); break;
+                case "longitem": WithLastNumberOrText(arg, (v, n) => { Swipe(v, 500, 500); ((AdapterView)v).PerformItemLongClick(int.Parse(n)); }); break;
+                case "swipe": WithLastNumberOrText(arg, (v, way) => Swipe(v, way == "left" ? 900 : 100, way == "left" ? 100 : 900)); break;
+                case "drag": WithLastNumberOrText(arg, (v, xy) => Drag(v, xy.Split(' ').Select(n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture)).ToArray())); break;
                 case "back": Device.Back(); break;
                 case "home": Device.Home(); break;
                 case "screenoff": Device.ScreenOff(); break;
@@ -63,7 +66,7 @@ namespace AndroidHost
                 var root = dialog != null ? dialog.Window.DecorView : activity?.Window.DecorView;
                 foreach (var view in Visible(root))
                 {
-                    var text = view is TextView t ? " \"" + t.Text + "\"" : view is ProgressBar p ? " " + p.Progress + "/" + p.Max : "";
+                    var text = view is TextView t ? " \"" + t.Text + "\"" : view is ProgressBar p ? " " + p.Progress + "/" + p.Max : (" " + Device.Drawn(view)).TrimEnd();
                     var name = view.Id != 0 ? Device.IdName(view.Id) : null;
                     if (name != null || text.Trim().Trim('"').Length > 0)
                         sb.AppendLine("  " + (name ?? "-") + " " + view.GetType().Name + text);
@@ -103,6 +106,24 @@ namespace AndroidHost
         {
             while (view != null && !perform(view))
                 view = view.Parent as View;
+        }
+
+        // A finger put on the view at x and lifted at x2 (pixels), as the view's touch listener sees it; x == x2 is a tap.
+        static void Swipe(View view, float from, float to)
+        {
+            view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, from, 500, 0));
+            view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, to, 500, 0));
+        }
+
+        // A finger put on the view at (x, y), moved to (x2, y2) and lifted (pixels); the view is drawn before and after each step, as on a device.
+        static void Drag(View view, float[] p)
+        {
+            Device.Drawn(view);
+            foreach (var (action, x, y) in new[] { (MotionEventActions.Down, p[0], p[1]), (MotionEventActions.Move, p[2], p[3]), (MotionEventActions.Up, p[2], p[3]) })
+            {
+                view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, action, x, y, 0));
+                Device.Drawn(view);
+            }
         }
 
         static SeekBar Slider(View view)

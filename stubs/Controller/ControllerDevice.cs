@@ -52,12 +52,17 @@ namespace Controller
         {
             { 0, new SortedDictionary<string, int>() }, { 1, new SortedDictionary<string, int>() }
         };
+        /// <summary>
+        /// Action states listed by listactions: value1 by the action's id as a number (its config id is hexadecimal).
+        /// </summary>
+        private readonly Dictionary<uint, uint> _actionStates = new Dictionary<uint, uint>();
         private string[] _tariffs = new string[0];
         private readonly List<string> _writtenTariffs = new List<string>();
 
         /// <summary>
         /// Arguments as on the command line: [CONFIG.xml] [--address A] [--mac M] [--api-version X]
-        /// [--refuse-tcp] [--energy-error N]. Without CONFIG the app's shipped simulator configuration is used.
+        /// [--refuse-tcp] [--energy-error N] [--action-state ID=VALUE]... (ID as in CONFIG). Without CONFIG the app's
+        /// shipped simulator configuration is used.
         /// </summary>
         private ControllerDevice(string[] args)
         {
@@ -71,6 +76,10 @@ namespace Controller
                     case "--api-version": _apiVersion = args[++i]; break;
                     case "--refuse-tcp": _refuseTcp = true; break;
                     case "--energy-error": _energyError = uint.Parse(args[++i]); break;
+                    case "--action-state":
+                        var state = args[++i].Split('=');
+                        _actionStates[Convert.ToUInt32(state[0], 16)] = uint.Parse(state[1]);
+                        break;
                     default:
                         if (args[i].StartsWith("-")) throw new ArgumentException("Unknown option " + args[i]);
                         configPath = args[i];
@@ -202,6 +211,8 @@ namespace Controller
                         var replies = _responseGenerator.GenerateResponses(request);
                         replies.OfType<NhcCommandResponseSystemInfo>().First().Data.API = _apiVersion;
                         return replies;
+                    case NhcCommandRequestListActions _:
+                        return new List<NhcMessage> { new NhcCommandResponseListActions { Data = _actionStates.Select(a => new NhcCommandResponseListActionsData { Id = a.Key, Name = string.Empty, Value1 = a.Value }).ToArray() } };
                     case NhcCommandRequestListEnergyChannels _:
                         return new List<NhcMessage> { new NhcCommandResponseListEnergyChannels { Data = _channels } };
                     case NhcCommandRequestGetEnergyData r:

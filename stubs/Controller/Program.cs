@@ -9,7 +9,7 @@ namespace Controller
     public static class Program
     {
         /// <summary>
-        /// Controller [CONFIG.xml] [--address A] [--mac M] [--api-version X] [--refuse-tcp] [--energy-error N]
+        /// Controller [CONFIG.xml] [--address A] [--mac M] [--api-version X] [--refuse-tcp] [--energy-error N] [--action-state ID=VALUE]
         /// </summary>
         public static int Main(string[] args)
         {
@@ -20,7 +20,7 @@ namespace Controller
             catch (Exception ex) when (ex is ArgumentException || ex is FormatException || ex is IndexOutOfRangeException || ex is System.IO.IOException)
             {
                 Console.Error.WriteLine(ex.Message);
-                Console.Error.WriteLine("Usage: Controller [CONFIG.xml] [--address A] [--mac M] [--api-version X] [--refuse-tcp] [--energy-error N]");
+                Console.Error.WriteLine("Usage: Controller [CONFIG.xml] [--address A] [--mac M] [--api-version X] [--refuse-tcp] [--energy-error N] [--action-state ID=VALUE]");
                 return 2;
             }
             Thread.Sleep(Timeout.Infinite);

@@ -138,19 +138,18 @@ namespace Shared.ElvinixValues
             Occurences = ByteArrayHelper.ToBooleanList(new[] { dto.DataBytes[7] }, 5);
 
             //// FirstDay value should be between [1,31]
-            if (dto.DataBytes[8] > DAY_MAX_VALUE)
+            if (dto.DataBytes[8] >= DAY_MAX_VALUE)
             {
                 throw new ArgumentOutOfRangeException(
                     "FirstDay",
                     dto.DataBytes[8],
                     string.Format("TimeValue.FirstDay should be in range [{0}, {1}]", DAY_MIN_VALUE, DAY_MAX_VALUE));
             }
-            // The wire stores day and month from 0, so 0 becomes day 1; the check above allows a
-            // raw 31, which gives day 32, and then the DateTime in UpdateStartingDate throws.
+            // The wire stores day and month from 0, so 0 becomes day 1 and a raw 30 day 31.
             FirstDay = (byte)(dto.DataBytes[8] + 1);
 
             //// FirstMonth value should be between [1,12]
-            if (dto.DataBytes[9] > MONTH_MAX_VALUE)
+            if (dto.DataBytes[9] >= MONTH_MAX_VALUE)
             {
                 throw new ArgumentOutOfRangeException(
                     "FirstMonth",
