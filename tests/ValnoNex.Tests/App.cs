@@ -1,8 +1,11 @@
 using System;
 using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using Android.Runtime;
 using AndroidHost;
+using IIpInterfaceProxy.IpProxyRequest;
+using IIpInterfaceProxy.IpProxyResponse;
 using Shared.NhcRoot;
 using Xunit;
 
@@ -52,9 +55,24 @@ namespace ValnoNex.Tests
         {
             Start();
             Do("tap I understand");
+            SwitchToSimulation();
+            return WaitFor("Bedroom");
+        }
+
+        /// <summary>Waits for the error dialog and takes its "Switch to simulation" (also how a test leaves a controller it stopped).</summary>
+        public static void SwitchToSimulation()
+        {
             WaitFor("Switch to simulation");
             Do("tap Switch to simulation");
-            return WaitFor("Bedroom");
+        }
+
+        /// <summary>The name the controller (or simulator) now has for the parameter.</summary>
+        public static string ReadName(uint id)
+        {
+            var name = new TaskCompletionSource<string>();
+            Root.Proxy.BeginSendRequest(new IpProxyRequestReadName { Id = id }, r => name.TrySetResult((r as IpProxyResponseReadName)?.Name));
+            Assert.True(name.Task.Wait(5000));
+            return name.Task.Result;
         }
     }
 }

@@ -27,17 +27,19 @@ namespace ValnoNex.Tests
         }
 
         [Fact]
-        public void Job1_ConnectsThroughDiscoveryReadsTheConfigurationAndKeepsARename()
+        public void Job1_TryAgainWithTheControllerStartedConnects_ARenameInTheAppIsWhatItThenAnswers()
         {
+            App.Start();
+            App.Do("tap I understand");
+            Assert.Contains("No connection", App.WaitFor("Try again"));
             using (ControllerDevice.Start())
-            using (var run = new ProxyRun())
             {
-                run.AssertConnected();
-                Assert.Contains("Living room", run.Send<IpProxyResponseReadUserDataConfig>(new IpProxyRequestReadUserDataConfig()).ParametersXML);
-                Assert.Equal("Living room", run.Send<IpProxyResponseReadName>(new IpProxyRequestReadName { Id = 1 }).Name);
-                Assert.True(run.Send<IpProxyResponse>(new IpProxyRequestUpdateName { Id = 1, NewValue = "Kitchen" }).Success);
-                Assert.Equal("Kitchen", run.Send<IpProxyResponseReadName>(new IpProxyRequestReadName { Id = 1 }).Name);
+                App.Do("tap Try again");
+                App.WaitFor("Bedroom");
+                App.Do("longtap Kitchen", "type TextControleName_edit Pantry", "tap popupscreen_button_right");
+                Assert.Equal("Pantry", App.ReadName(2));
             }
+            App.SwitchToSimulation();
         }
 
         [Fact]

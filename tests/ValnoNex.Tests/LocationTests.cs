@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using Controller;
-using IIpInterfaceProxy.IpProxyRequest;
-using IIpInterfaceProxy.IpProxyResponse;
 using Shared.NhcRoot;
 using Shared.Utilities;
 using ValnoNex.Utilities;
@@ -34,7 +31,7 @@ namespace ValnoNex.Tests
                 App.Do("swipe action_list left");
                 Assert.Contains("Living light", App.WaitFor("\"80\"", 15));
             }
-            LeaveTheLostController();
+            App.SwitchToSimulation();
         }
 
         [Fact]
@@ -43,7 +40,7 @@ namespace ValnoNex.Tests
             App.StartInSimulation();
             App.Do("longtap Kitchen", "type TextControleName_edit Pantry", "item gridSymbol 5");
             Assert.Contains("\"Pantry\"", App.Do("tap popupscreen_button_right"));
-            Assert.Equal("Pantry", ReadName(2));
+            Assert.Equal("Pantry", App.ReadName(2));
             UserSetting.Destroy();
             App.StartInSimulation();
             Assert.Equal(5u, LocationIconManager.GetIconId(GlobalInformation.LOCATIONS[1]));
@@ -58,7 +55,7 @@ namespace ValnoNex.Tests
             App.WaitFor("Living shutter");
             App.Do("longitem action_list 1", "type TextControleName_edit Garden shutter");
             Assert.Contains("Garden shutter", App.Do("tap popupscreen_button_right"));
-            Assert.Equal("Garden shutter", ReadName(120));
+            Assert.Equal("Garden shutter", App.ReadName(120));
         }
 
         [Fact]
@@ -85,13 +82,13 @@ namespace ValnoNex.Tests
             App.StartInSimulation();
             var longName = new string('x', 60);
             App.Do("longtap Kitchen", "type TextControleName_edit " + longName, "tap popupscreen_button_right");
-            Assert.Equal(longName.Substring(0, 54), ReadName(2));
+            Assert.Equal(longName.Substring(0, 54), App.ReadName(2));
             App.Do("longtap Bedroom", "type TextControleName_edit", "tap popupscreen_button_right");
-            Assert.Equal("", ReadName(3));
+            Assert.Equal("", App.ReadName(3));
             App.Do("tap Living room");
             App.WaitFor("Living light");
             App.Do("longitem action_list 0", "type TextControleName_edit " + longName, "tap popupscreen_button_right");
-            Assert.Equal(longName.Substring(0, 54), ReadName(110));
+            Assert.Equal(longName.Substring(0, 54), App.ReadName(110));
         }
 
         [Fact]
@@ -115,24 +112,8 @@ namespace ValnoNex.Tests
                 Assert.Contains("Controls", action);
                 Assert.DoesNotContain("Reset", action);
             }
-            LeaveTheLostController();
+            App.SwitchToSimulation();
             File.Delete(config);
-        }
-
-        /// <summary>As a user leaves a controller that went away, so its connection-lost dialog does not outlive the test.</summary>
-        private static void LeaveTheLostController()
-        {
-            App.WaitFor("Switch to simulation");
-            App.Do("tap Switch to simulation");
-        }
-
-        /// <summary>The name the controller (or simulator) now has for the parameter.</summary>
-        private static string ReadName(uint id)
-        {
-            var name = new TaskCompletionSource<string>();
-            Root.Proxy.BeginSendRequest(new IpProxyRequestReadName { Id = id }, r => name.TrySetResult((r as IpProxyResponseReadName)?.Name));
-            Assert.True(name.Task.Wait(5000));
-            return name.Task.Result;
         }
 
         private static IEnumerable<string> Sections(string screen)
