@@ -138,5 +138,18 @@ namespace ValnoNex.Tests
             App.WaitFor("All actions were reset.");
             Assert.Equal(new byte[] { 60 }, Stored(123, 1));
         }
+
+        [Fact]
+        public void AThermostatModeIsReadOnlyWithinItsModes()
+        {
+            ThermostatValue Read(byte mode)
+            {
+                var value = new ThermostatValue(new global::Shared.Model.Parameter { Id = 1, DefaultValue = Convert.ToBase64String(new[] { mode }) });
+                value.SetToDefaultLocal();
+                return value;
+            }
+            Assert.Equal(ThermostatValueEnum.Program3, Read(7).Value);
+            Assert.Throws<ArgumentOutOfRangeException>(() => Read((byte)ThermostatValueEnum.LastItem));
+        }
     }
 }

@@ -62,9 +62,8 @@ namespace Shared.ElvinixValues
         protected override void AssignFromDTO(UserDataDTO dto)
         {
             var thermostatValue = (ThermostatValueEnum)dto.DataBytes[0];
-            // The read check lets LastItem itself through, while CanGoNext stops stepping one
-            // index below it.
-            if ((byte)thermostatValue > (byte)ThermostatValueEnum.LastItem || (byte)thermostatValue < (byte)ThermostatValueEnum.Day)
+            // LastItem only marks the count of modes, so it is rejected like any value past it.
+            if ((byte)thermostatValue >= (byte)ThermostatValueEnum.LastItem || (byte)thermostatValue < (byte)ThermostatValueEnum.Day)
             {
                 throw new ArgumentOutOfRangeException(
                     "Thermostat",
