@@ -1,4 +1,5 @@
 using System;
+using Controller;
 using Android.Runtime;
 using Shared.Localization;
 using Shared.NhcRoot;
@@ -56,6 +57,22 @@ namespace ValnoNex.Tests
             ApplicationRunningState.LatestBackgroundTimeStamp -= TimeSpan.FromSeconds(global::Shared.Utilities.Constants.BackgroundKeepAliveTimeout + 1);
             App.Do("resume");
             App.WaitFor("FreshStartDialog");
+        }
+
+        [Fact]
+        public void AnErrorArrivingInTheBackgroundRestartsOnReturn_WhereTheErrorShows()
+        {
+            using (ControllerDevice.Start())
+            {
+                App.Start();
+                App.Do("tap I understand");
+                App.WaitFor("Bedroom");
+                App.Do("home");
+            }
+            App.Do("wait 1", "resume");
+            App.WaitFor("FreshStartDialog");
+            App.Do("tap I understand");
+            Assert.Contains("No connection", App.WaitFor("Try again"));
         }
     }
 }
