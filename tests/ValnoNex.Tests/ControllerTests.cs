@@ -11,7 +11,8 @@ using Xunit;
 namespace ValnoNex.Tests
 {
     /// <summary>
-    /// The proxy over TCP to the controller stand-in at 127.0.0.1 (no discovery), and in simulation.
+    /// The version check through the app, and the proxy's energy and tariff requests to the controller
+    /// stand-in at 127.0.0.1 (no discovery) and in simulation.
     /// </summary>
     [Collection("Network")]
     public class ControllerTests
@@ -26,11 +27,14 @@ namespace ValnoNex.Tests
         [Fact]
         public void Job3_AnotherApiVersionGivesTheVersionMismatchError()
         {
-            using (ControllerDevice.Start("--address", "127.0.0.1", "--api-version", "1.18"))
-            using (var run = new ProxyRun("127.0.0.1"))
+            using (ControllerDevice.Start("--api-version", "1.18"))
             {
-                Assert.Equal(ErrorEnum.AppVersionGreaterThanSystemVersion, run.NextError());
-                Assert.Equal(ProxyState.VersionMismatch, run.Proxy.State);
+                App.Start();
+                App.Do("tap I understand");
+                var screen = App.WaitFor("newer than the software of the controller");
+                Assert.DoesNotContain("Try again", screen);
+                Assert.Equal(ProxyState.VersionMismatch, global::Shared.NhcRoot.Root.Proxy.State);
+                App.Do("tap Switch to simulation");
             }
         }
 
