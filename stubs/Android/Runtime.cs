@@ -114,13 +114,10 @@ namespace Android.Runtime
     // The host's side of the device: launch the app, act on the UI thread, read the screen, wait for quiet.
     public static class Device
     {
-        public static Exception LastError { get; private set; }
         public static bool InForeground => ActivityManager.Foreground;
-        public static Assembly AppAssembly { get => ResourceTable.App; set => ResourceTable.App = value; }
 
         internal static void Fail(Exception e)
         {
-            LastError = e;
             Console.Error.WriteLine("Not handled by the app: " + e.Message);
         }
 
@@ -134,7 +131,7 @@ namespace Android.Runtime
 
         public static void Launch(Type activity, Type application = null)
         {
-            AppAssembly = activity.Assembly;
+            ResourceTable.App = activity.Assembly;
             Environment.SetEnvironmentVariable("HOME", ResourceTable.DataDir(""));
             ResourceTable.DataDir("Documents");
             Run(() =>

@@ -76,7 +76,7 @@ namespace AndroidHost
         }
 
         /// <summary>The view whose id name is the key, else the one whose text is it, else the first whose text contains it.</summary>
-        public static View Find(string key)
+        static View Find(string key)
         {
             return Device.Run(() => Lookup(key)) ?? throw new ArgumentException("No visible view '" + key + "' on this screen.");
         }
