@@ -634,16 +634,17 @@ namespace IpInterfaceProxyTcp
             Log.WriteLog(LogMsgType.Error, "TCP client error '{0}'", message);
             Log.WriteLog(exception);
 
-            /* A connection refused while connecting to the discovered IP Interface means no
-             * connection could be made, not that one was lost.
+            /* If we are verifying the discovered IP Interface and we get connection refused
+             * we may be using an old version of the Ip Interface.
              */
             if(State == IIpInterfaceProxy.ProxyState.Verifying 
                 && exception is SocketException 
                 && ((SocketException)exception).SocketErrorCode == SocketError.ConnectionRefused)
             {
-                Log.WriteLog(LogMsgType.Error, "Connection refused by the discovered IP Interface.");
-                State = IIpInterfaceProxy.ProxyState.ConnectionError;
-                ProxyNotification(new IpProxyNotification() { Error = ErrorEnum.ConnectionError });
+                Log.WriteLog(LogMsgType.Error, "Connection refused by the discovered IP Interface. Assuming IP Interface version is too old.");
+                State = IIpInterfaceProxy.ProxyState.VersionMismatch;
+                ProxyNotification(new IpProxyNotification() { Error = ErrorEnum.AppVersionGreaterThanSystemVersion });
+                                                                // notify CommunicationHandler that Ip int version was too low
             }
             else
             {

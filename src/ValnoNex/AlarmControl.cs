@@ -62,7 +62,7 @@ namespace ValnoNex
             _alarmNameTextView.Typeface = GlobalInformation.REGULAR_FONT;
             _alarmEditText.Typeface = GlobalInformation.REGULAR_FONT;
 
-            // Only Emergency severity is labelled and iconed as an alarm; every other severity is
+            // Only Alarm severity is labelled and iconed as an alarm; every other severity is
             // shown as a notification.
             if (_alarm.Severity == global::Shared.Model.Types.AlarmSeverity.Alarm)
             {

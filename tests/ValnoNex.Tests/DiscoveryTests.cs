@@ -64,12 +64,14 @@ namespace ValnoNex.Tests
         }
 
         [Fact]
-        public void Job2_AControllerRefusingTcpGivesConnectionError()
+        public void Job2_AControllerRefusingTcpIsTakenAsTooOldForTheApp()
         {
             using (ControllerDevice.Start("--refuse-tcp"))
             using (var run = new ProxyRun())
             {
-                Assert.Equal(ErrorEnum.ConnectionError, run.NextError());
+                Assert.Equal(ErrorEnum.AppVersionGreaterThanSystemVersion, run.NextError());
+                // The TCP client then tears the failed connection down, so Disconnected follows.
+                Assert.Contains(ProxyState.VersionMismatch, run.States);
                 Assert.NotEqual(ProxyState.Verifying, run.Proxy.State);
             }
         }

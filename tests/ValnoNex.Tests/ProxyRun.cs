@@ -29,6 +29,7 @@ namespace ValnoNex.Tests
         public readonly IpInterfaceProxyTcp.IpInterfaceProxyTcp Proxy =
             new IpInterfaceProxyTcp.IpInterfaceProxyTcp(new TcpClientFactory(), new TransportClientFactory(), new IpDiscoveryHelperForAndroid(Log.Instance), null);
         public readonly BlockingCollection<ErrorEnum> Errors = new BlockingCollection<ErrorEnum>();
+        public readonly ConcurrentQueue<ProxyState> States = new ConcurrentQueue<ProxyState>();
         private readonly StubIpInterfaceProxy _simulator;
 
         public ProxyRun(string customRemoteAddress = null, bool simulation = false)
@@ -43,6 +44,7 @@ namespace ValnoNex.Tests
                 _simulator.BeginConnect(null);
             }
             Proxy.ProxyNotificationOccurred += (sender, e) => Errors.Add(e.Error);
+            Proxy.ProxyStateChanged += (sender, e) => States.Enqueue(e.NewValue);
             Proxy.BeginConnect(new Inline());
         }
 
