@@ -12,7 +12,7 @@ namespace Backbone.Utilities.Elinq
         /// <summary>
         /// Counts from zero: UintRange(3) yields 0, 1 and 2.
         /// </summary>
-        public UintRange(uint numberOfElements) : base(0, numberOfElements - 1)
+        public UintRange(uint numberOfElements) : base(numberOfElements == 0 ? 1u : 0u, numberOfElements == 0 ? 0u : numberOfElements - 1)
         {
         }
 
