@@ -65,7 +65,7 @@ namespace Backbone.Utilities
 			// text.
 			return workToDo.Body is MethodCallExpression
 			       	? string.Format("[Profiling] {0}", ((workToDo.Body as MethodCallExpression).Method).Name)
-			       	: string.Format("[Profiling] {0}", workToDo);
+			       	: string.Format("[Profiling] {0}", workToDo.ToString().Replace("{", "{{").Replace("}", "}}"));
 		}
 
 		public static void Clear()
