@@ -5,9 +5,9 @@ namespace Backbone.Utilities
 	public static class StringExtensions
 	{
 		/// <summary>
-		/// Not anchored, so any digit anywhere matches: "a1b" counts as an int.
+		/// Anchored, so the whole string must be an optional sign followed by digits.
 		/// </summary>
-		private static readonly Regex _isIntRegex = new Regex("[+\\-]?[0-9]+", RegexOptions.Compiled);
+		private static readonly Regex _isIntRegex = new Regex("^[+\\-]?[0-9]+\\z", RegexOptions.Compiled);
 
 		public static bool IsInt(this string s)
 		{
