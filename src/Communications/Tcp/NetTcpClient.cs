@@ -227,11 +227,13 @@ namespace Communications.Tcp
 
                     _workerThread = null;
                     
-                    // DNS is resolved only once per instance and the first IPv4 address is kept.
+                    // DNS is resolved only once per address and the first IPv4 address is kept.
                     // If no IPv4 address is returned, _ipAddress stays null and the Connect below
                     // throws.
-                    if (_ipAddress == null)
+                    if (_ipAddress == null || _resolvedAddress != Address)
                     {
+                        _ipAddress = null;
+                        _resolvedAddress = Address;
                         var addresses = Dns.GetHostAddresses(Address);
 
                         foreach (var address in addresses)
@@ -394,6 +396,7 @@ namespace Communications.Tcp
         private NetworkStream _networkStream;
         private TcpClient _tcpClient;
         private IPAddress _ipAddress;
+        private string _resolvedAddress;
 
         #endregion
 
