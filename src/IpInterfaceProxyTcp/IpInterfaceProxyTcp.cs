@@ -236,6 +236,30 @@ namespace IpInterfaceProxyTcp
             }
         }
 
+        private void ReleaseClients()
+        {
+            if (_tcpClient != null)
+            {
+                _tcpClient.Connected -= tcpClient_Connected;
+                _tcpClient.Disconnected -= tcpClient_Disconnected;
+                _tcpClient.Received -= tcpClient_Received;
+                _tcpClient.Sent -= tcpClient_Sent;
+                _tcpClient.Error -= tcpClient_Error;
+                if (_tcpClient.IsConnected)
+                {
+                    _tcpClient.Disconnect();
+                }
+            }
+            if (_transportClient != null)
+            {
+                _transportClient.DetachFromClient();
+                _transportClient.Received -= transportClient_Received;
+                _transportClient.Sent -= transportClient_Sent;
+                _transportClient.Error -= transportClient_Error;
+                _transportClient.Dispose();
+            }
+        }
+
         private void StopMessageQueue()
         {
             if (_requestQueue != null)
@@ -260,6 +284,7 @@ namespace IpInterfaceProxyTcp
                 return;
             }
 
+            ReleaseClients();
             _tcpClient = _tcpClientFactory.CreateTcpClient(Configuration, remoteIP, IP_INTERFACE_TCP_PORT_NR);
             _tcpClient.Connected += tcpClient_Connected;
             _tcpClient.Disconnected += tcpClient_Disconnected;
@@ -412,6 +437,10 @@ namespace IpInterfaceProxyTcp
                 {
                     // Send and timer arm happen under the lock, so a fast reply cannot stop the
                     // timer before it is armed.
+                    if (_messageTimeoutTimer == null)
+                    {
+                        return;
+                    }
                     SendRequest(workItem.Request);
                     _messageTimeoutTimer.Change(timeoutvalue, Timeout.Infinite); // Start timer to wait for reply
                 }
@@ -662,6 +691,7 @@ namespace IpInterfaceProxyTcp
             lock (_pendingMessageLocker)
             {
                 _pendingMessage = null;
+                _validReceivedMessageBuffer.Clear();
             }
         }
 
