@@ -124,11 +124,11 @@ namespace Shared.ElvinixValues
             get
             {
                 var timeSpan = TimeSpan.FromMilliseconds(DELAY_MSEC_MAXVALUE);
-                // Above 1 h 15 min, each hour beyond the first gives four quarter-hour steps of 65
+                // From 1 h on, each hour beyond the first gives four quarter-hour steps of 65
                 // slider units each. Minutes that are not whole quarters round up to the next
                 // quarter. TimeSpan.Hours drops whole days, so a full 24 h gives Hours 0 and falls
                 // through to 17880. Example: 2 h 20 min gives (1 * 4 + 2) * 65 + 11900 = 12290.
-                if (timeSpan.Hours > 1 || (timeSpan.Hours == 1 && timeSpan.Minutes > 15))
+                if (timeSpan.Hours >= 1)
                 {
                     int totalHours = timeSpan.Hours;
                     int totalMins = timeSpan.Minutes;
@@ -257,6 +257,10 @@ namespace Shared.ElvinixValues
                 // Inverse of the minute range: 6050 gives 1.5 min, which is 90000 ms.
                 var roundedMinutes = ((sliderValue - 6000) / 100) + 1;
                 delayMsec = (uint)((Math.Round((roundedMinutes) * 2) / 2) * 60 * 1000);
+                if (delayMsec > DELAY_MSEC_MAXVALUE)
+                {
+                    delayMsec = DELAY_MSEC_MAXVALUE;
+                }
             }
             //hour calculations
             else
