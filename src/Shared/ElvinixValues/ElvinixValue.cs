@@ -52,7 +52,7 @@ namespace Shared.ElvinixValues
             // The local value here is still the one from before the reset, because a reset writes
             // DefaultValue without changing the local copy. If that value already equals the
             // default, the hardware was never changed, so nothing is sent.
-            if (DefaultValue.SequenceEqual(dto.DataBytes))
+            if (DefaultValue == null || DefaultValue.SequenceEqual(dto.DataBytes))
             {
                 if (RollbackFinished != null)
                     RollbackFinished(this, true);
