@@ -152,7 +152,12 @@ namespace Shared.ElvinixValues
                     return;
                 }
 
-                // Proxy is not checked for null here, unlike the other request paths.
+                if (NhcRoot.Root.Proxy == null)
+                {
+                    RaiseResetFinishedEvent(false);
+                    return;
+                }
+
                 NhcRoot.Root.Proxy.BeginSendRequest(
                     new IpProxyRequestUpdateName
                     {
@@ -176,8 +181,12 @@ namespace Shared.ElvinixValues
                     {
                         if (response.Success)
                         {
-                            // Only the initialized flag is set; the name read back is not stored,
-                            // so the comparison that follows uses the local text.
+                            // The name read back is stored so the comparison that follows uses it.
+                            var readNameResponse = response as IpProxyResponseReadName;
+                            if (readNameResponse != null)
+                            {
+                                _text = readNameResponse.Name;
+                            }
                             IsInitialized = true;
                             ResetValueOnHardware();
                         }
@@ -187,6 +196,10 @@ namespace Shared.ElvinixValues
                             RaiseResetFinishedEvent(false);
                         }
                     });
+            }
+            else
+            {
+                RaiseResetFinishedEvent(false);
             }
         }
 
@@ -226,6 +239,10 @@ namespace Shared.ElvinixValues
                         NewValue = _text
                     },
                     RollbackCallback);
+            }
+            else
+            {
+                RaiseRollBackFinishedEvent(false);
             }
         }
 
