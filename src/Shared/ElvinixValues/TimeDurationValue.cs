@@ -92,10 +92,10 @@ namespace Shared.ElvinixValues
         /// <param name="duration"> Hours from 0 to 24 </param>
         public void ConvertToDuration(double duration)
         {
-            // The cast truncates toward zero, so 0.0001 hours gives 0 seconds; this path skips the
-            // 1-second minimum the setter enforces.
+            // The cast truncates toward zero, so 0.0001 hours gives 0 seconds; the setter then applies the
+            // 1-second minimum.
             var calVal = (uint)(duration * 3600);
-            _duration = calVal > DURATION_SEC_MAXVALUE ? DURATION_SEC_MAXVALUE : calVal;
+            Duration = calVal;
         }
 
         public void SaveTimeDuration()
