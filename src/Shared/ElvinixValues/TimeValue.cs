@@ -164,9 +164,9 @@ namespace Shared.ElvinixValues
             // against them.
             UpdateStartingDate();
             var monday = DateTime.Now;
-            // DayOfWeek counts Sunday as 0, so on a Sunday this lands on the next day, Monday,
-            // rather than the Monday before.
-            UpdateVisibleItems(monday.AddDays(1 - (int)System.DateTime.Now.DayOfWeek)); //Suppose Monday as one week start day
+            // DayOfWeek counts Sunday as 0, so the offset is shifted to make a Sunday land on the
+            // Monday before.
+            UpdateVisibleItems(monday.AddDays(-(((int)System.DateTime.Now.DayOfWeek + 6) % 7))); //Suppose Monday as one week start day
         }
 
         protected override UserDataDTO ToDTO()
@@ -262,9 +262,9 @@ namespace Shared.ElvinixValues
                                         FirstYear,
                                         FirstMonth,
                                         FirstDay);
-            // For a Sunday start this gives the Monday after it, matching the Monday-first week
+            // For a Sunday start this gives the Monday before it, matching the Monday-first week
             // used above.
-            _mondayInStartingWeek = _startingDate.AddDays(1 - ((int)_startingDate.DayOfWeek));
+            _mondayInStartingWeek = _startingDate.AddDays(-(((int)_startingDate.DayOfWeek + 6) % 7));
             _firstDayInStartingMonth = new DateTime(_startingDate.Year, _startingDate.Month, 1);
             _firstDayInStartingYear = new DateTime(_startingDate.Year, 1, 1);
         }
