@@ -200,14 +200,14 @@ namespace Shared.Localization
                     if (firstEqualSignIndex >= 0)
                     {
                         var key = line.Substring(0, firstEqualSignIndex).Trim();
-                        // Keys containing spaces are dropped. A duplicate key makes Add throw and
-                        // aborts loading the rest of the file.
+                        // Keys containing spaces are dropped. For a duplicate key the last
+                        // occurrence in the file wins.
                         if (!string.IsNullOrWhiteSpace(key) && !key.Contains(" "))
                         {
                             // The localization defines the value as from the first till the end of the line. 
                             // (e.g. = means space in front, = can be part of the value)
                             // Trim whitespaces.
-                            _dictionary.Add(key, line.Substring(firstEqualSignIndex + 1).Trim());
+                            _dictionary[key] = line.Substring(firstEqualSignIndex + 1).Trim();
                         }
                     }
                 }
