@@ -110,6 +110,18 @@ namespace Shared.Model
                 {
                     var indexAfterTagPrefix = secondHashIndex + "#".Length;
 
+                    // A second tag may directly follow the first one, e.g. "#CONN##PRIV#on".
+                    if (theFullActionName.Length > indexAfterTagPrefix + "#".Length &&
+                        theFullActionName[indexAfterTagPrefix] == '#')
+                    {
+                        var fourthHashIndex = theFullActionName.IndexOf("#", indexAfterTagPrefix + "#".Length, StringComparison.InvariantCulture);
+
+                        if (fourthHashIndex >= 0)
+                        {
+                            indexAfterTagPrefix = fourthHashIndex + "#".Length;
+                        }
+                    }
+
                     tagPrefix = theFullActionName.Substring(0, indexAfterTagPrefix);
 
                     // A name that is only a prefix, such as "#CONN#", gives an empty short name.
