@@ -113,18 +113,17 @@ namespace ValnoNex
             View view;
             if (_conditions != null)
             {
-                // position is an index into the tile list, while _conditions still holds the
-                // skipped blank-named entries, so the two can be out of step when names were
-                // skipped.
-                view = new GalleryItemView(_context, itemName, resourceName, positionNumber, _passedType, _conditions[position].HasConfigurableParameters, _conditions[position]);
+                // position is an index into the tile list, and _conditions holds only the entries
+                // that got a tile; the screen it opens is given the entry's index in the full list.
+                view = new GalleryItemView(_context, itemName, resourceName, (_passedObject as List<ConditionPart>).IndexOf(_conditions[position]), _passedType, _conditions[position].HasConfigurableParameters, _conditions[position]);
             }
             else if (_automations != null)
             {
-                view = new GalleryItemView(_context, itemName, resourceName, positionNumber, _passedType, _automations[position].HasConfigurableParameters, null, _automations[position]);
+                view = new GalleryItemView(_context, itemName, resourceName, (_passedObject as List<AutomationPart>).IndexOf(_automations[position]), _passedType, _automations[position].HasConfigurableParameters, null, _automations[position]);
             }
             else if (_outputs != null)
             {
-                view = new GalleryItemView(_context, itemName, resourceName, positionNumber, _passedType, _outputs[position].HasConfigurableParameters);
+                view = new GalleryItemView(_context, itemName, resourceName, (_passedObject as List<OutputPart>).IndexOf(_outputs[position]), _passedType, _outputs[position].HasConfigurableParameters);
             }
             else if (_controls != null)
             {
@@ -193,8 +192,8 @@ namespace ValnoNex
 
 
                 case "Conditions":
-                    _conditions = _passedObject as List<ConditionPart>;
-                    foreach (var condition in _conditions)
+                    _conditions = new List<ConditionPart>();
+                    foreach (var condition in _passedObject as List<ConditionPart>)
                     {
                         // Any exception silently drops that entry. Name is added before the
                         // resource id, so a throw from the resource lookup leaves _controlNames
@@ -209,6 +208,7 @@ namespace ValnoNex
                                 _controlNames.Add(condition.Name);
                                 _resourceIds.Add(ResourceHelper.GetConditionResourceId(condition, configurable));
                                 _controlNumbers++;
+                                _conditions.Add(condition);
                             }
                         }
                         catch
@@ -218,8 +218,8 @@ namespace ValnoNex
                     break;
 
                 case "Automation":
-                    _automations = _passedObject as List<AutomationPart>;
-                    foreach (var action in _automations)
+                    _automations = new List<AutomationPart>();
+                    foreach (var action in _passedObject as List<AutomationPart>)
                     {
 
                         try
@@ -229,6 +229,7 @@ namespace ValnoNex
                                 _controlNames.Add(action.Name);
                                 _resourceIds.Add(ResourceHelper.GetAutomationResourceId(action.AutomationType));
                                 _controlNumbers++;
+                                _automations.Add(action);
 
                             }
                         }
@@ -242,8 +243,8 @@ namespace ValnoNex
                 case "Lights":
                 case "Motors":
                 case "Others":
-                    _outputs = _passedObject as List<OutputPart>;
-                    foreach (var output in _outputs)
+                    _outputs = new List<OutputPart>();
+                    foreach (var output in _passedObject as List<OutputPart>)
                     {
                         try
                         {
@@ -254,6 +255,7 @@ namespace ValnoNex
                                 _controlNames.Add(output.Name);
                                 _resourceIds.Add(ResourceHelper.GetOutputResourceId(output.OutputType, configurable));
                                 _controlNumbers++;
+                                _outputs.Add(output);
                             }
                         }
                         catch
