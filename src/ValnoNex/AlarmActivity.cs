@@ -17,7 +17,7 @@ namespace ValnoNex
 	/// Orientation and keyboard changes are handled by OnConfigurationChanged instead of recreating
 	/// the activity, which would lose the built views.
 	/// </summary>
-	[Activity(Label = "AlarmActivity", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard)]
+	[Activity(Label = "AlarmActivity", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard)]
 	public class AlarmActivity: PopupScreenActivity
 	{
 		private AlarmPart _alarmPart;
