@@ -177,7 +177,7 @@ namespace ValnoNex
 		private void StopTrackingSlider(object sender, SeekBar.StopTrackingTouchEventArgs e)
 		{
 			// Update value
-			_analogInPercentageValue.AnalogValue = Convert.ToInt32((_customSlider.SeekBar.Progress + _analogInPercentageValue.Min) * _stepDuration);
+			_analogInPercentageValue.AnalogValue = Convert.ToInt32(_customSlider.SeekBar.Progress * _stepDuration + _analogInPercentageValue.Min);
 		}
 
 		private void SliderProgressChanged(object sender, SeekBar.ProgressChangedEventArgs e)
@@ -212,9 +212,9 @@ namespace ValnoNex
 
 		private void UpdateValueText(bool isSlided = false)
 		{
-			// Shown value is (progress + Min) * step, so with Min 0 and step 5, position 8 shows
+			// Shown value is progress * step + Min, so with Min 0 and step 5, position 8 shows
 			// 40.
-			int value = (_customSlider.SeekBar.Progress + _analogInPercentageValue.Min) * _stepDuration;
+			int value = _customSlider.SeekBar.Progress * _stepDuration + _analogInPercentageValue.Min;
 
 			switch (_conditionPart.InputType.Value)
 			{
@@ -248,7 +248,7 @@ namespace ValnoNex
 			if (_customSlider != null && !isSlided)
 			{
 				// Update value
-				_analogInPercentageValue.AnalogValue = Convert.ToInt32((_customSlider.SeekBar.Progress + _analogInPercentageValue.Min) * _stepDuration);
+				_analogInPercentageValue.AnalogValue = Convert.ToInt32(_customSlider.SeekBar.Progress * _stepDuration + _analogInPercentageValue.Min);
 			}
 
 			_customSlider.UpdateColorArrow(0);
