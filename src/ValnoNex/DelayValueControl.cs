@@ -178,6 +178,7 @@ namespace ValnoNex
 			if (!isSlided)
 			{
 				this._value += step;
+				this._value = Math.Max(this._delayValue.SliderMinValue == REGULAR_SLIDER_MIN_VALUE ? 1 : 0, Math.Min(this._value, seekBar.Max));
 			}
 			else
 			{
