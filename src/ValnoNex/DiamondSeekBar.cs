@@ -199,6 +199,7 @@ namespace ValnoNex
 					break;
 
 				case MotionEventActions.Down:
+					IS_CANCEL_ACTION = false;
 					// Only a press within half a thumb width of the thumb centre starts a drag.
 					if (_startedTouchX >= _onThumbX - _halfWidthThumb && _startedTouchX <= _onThumbX + _halfWidthThumb)
 					{
