@@ -52,14 +52,14 @@ namespace ValnoNex
                     // In simulation mode there is no controller link, so connection errors show no
                     // buttons or message, only Close.
                     if (Root.IsSimulationModeActive)
-                        return;
+                        break;
                     AddButton(ErrorDialogButton.Try);
                     AddButton(ErrorDialogButton.Switch_To_Simulation);
                     MessageView.Text = Localizer.GetText("Connection_Failed");
                     break;
                 case ValnoNex.Shared.IIpInterfaceProxy.ErrorEnum.ConnectionLostError:
                     if (Root.IsSimulationModeActive)
-                        return;
+                        break;
                     AddButton(ErrorDialogButton.Reconnect);
                     AddButton(ErrorDialogButton.Switch_To_Simulation);
                     MessageView.Text = Localizer.GetText("Connection_Lost");
@@ -82,7 +82,7 @@ namespace ValnoNex
                     break;
             }
             // Close is always added last, so every dialog has at least one way out, even when a
-            // case returns early.
+            // case leaves the switch early.
             AddButton(ErrorDialogButton.Close);
         }
 
