@@ -27,7 +27,7 @@ namespace ValnoNex
     /// handles them instead, so the built buttons and the unsaved state survive rotation.
     /// </summary>
     [Activity(Label = "GenericCalendarActivity",
-        ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard)]
+        ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard)]
     public class GenericCalendarActivity : RootActivity
     {
         /// <summary>
@@ -620,7 +620,7 @@ namespace ValnoNex
             _lblEveryYears.SetTextColor(Color.Rgb(16, 5, 3));
             // Clamps the interval to at least 1 before storing it. The slider is then set back
             // from the stored value so the two agree.
-            _timeValue.Interval = _slider.SeekBar.Progress < INTERVAL_MIN_VALUE ? INTERVAL_MIN_VALUE : (Byte)_slider.SeekBar.Progress;
+            _timeValue.Interval = _timeValue.Interval < INTERVAL_MIN_VALUE ? INTERVAL_MIN_VALUE : _timeValue.Interval;
             _lblEveryYears.Text = GetCurrentIntervals();
             _slider.SeekBar.Progress = (_timeValue.Interval < INTERVAL_MIN_VALUE) ? INTERVAL_MIN_VALUE : _timeValue.Interval;
         }
