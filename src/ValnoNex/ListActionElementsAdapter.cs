@@ -75,15 +75,16 @@ namespace ValnoNex
 
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-            // Views are built lazily and appended in order, so this relies on GetView being asked
-            // for position n only after 0..n-1.
-            if (position == _elementItemViews.Count)
+            // Views are built lazily and appended in order, so any views before position n are
+            // built first when n is asked for.
+            while (position >= _elementItemViews.Count)
             {
-                var elementItemView =  new ElementItemView(_context, _typeNames[position], _listWidth, _passedObjects[position], 
-                    _currentLocationPosition, _currentActionPosition, position, _typeNames.Count);
+                int index = _elementItemViews.Count;
+                var elementItemView =  new ElementItemView(_context, _typeNames[index], _listWidth, _passedObjects[index], 
+                    _currentLocationPosition, _currentActionPosition, index, _typeNames.Count);
                 // The gallery width is set when the view is built; RefreshListWidth changes
                 // _listWidth for new views only.
-                elementItemView.ResetGallery(_context, _listWidth, _typeNames[position]);
+                elementItemView.ResetGallery(_context, _listWidth, _typeNames[index]);
                 _elementItemViews.Add(elementItemView);
             }
 
