@@ -17,7 +17,7 @@ namespace ValnoNex
     /// Declaring these configuration changes keeps the activity alive on rotation, so
     /// OnConfigurationChanged runs instead of OnCreate and the intent extras are not re-read.
     /// </summary>
-    [Activity(Label = "LocationScreenActivity", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard)]
+    [Activity(Label = "LocationScreenActivity", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard)]
     public class LocationScreenActivity : SwipeActivity
     {
         const int DEFAULT_LOCATION_POSITION = 0;
