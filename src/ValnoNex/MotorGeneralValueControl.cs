@@ -153,13 +153,13 @@ namespace ValnoNex
 			this._openTimeValue.TimeSec = Convert.ToByte(this._sliderOpenTime.SeekBar.Progress + 1);
 		}
 		/// <summary>
-		/// The first progress event is treated like a drag, so it is not written back.
+		/// Progress changes from a drag are written back only when the touch is released.
 		/// </summary>
 		private void ChangeCloseProgress(object sender, SeekBar.ProgressChangedEventArgs e)
 		{
 			if(!this._isCloseInitialized)
 			{
-				this.UpdateCloseTime(true);
+				this.UpdateCloseTime(e.FromUser);
 				this._isCloseInitialized = true;
 			}
 			else
@@ -171,7 +171,7 @@ namespace ValnoNex
 		{
 			if(!this._isOpenInitialized)
 			{
-				this.UpdateOpenTime(true);
+				this.UpdateOpenTime(e.FromUser);
 				this._isOpenInitialized = true;
 			}
 			else
