@@ -33,6 +33,7 @@ namespace ValnoNex
     bool _isBright;
     int _percentageValue;
     bool _isInitialized;
+    bool _isApplyingModelValue;
     string TO_TEXT = Localizer.GetText("To") + " ";
 
     public MotorPercentageControl (Context context, ElvinixValue elvinixValue, bool bright) : base (context)
@@ -93,7 +94,13 @@ namespace ValnoNex
 		void ValueChanged (ElvinixValue sender)
 		{
 			if (_customSliderPercentage != null && _customSliderPercentage.SeekBar != null && _motorPercentageValue != null) {
-				_customSliderPercentage.SeekBar.Progress = _motorPercentageValue.Percentage / STEP_VALUE;
+				_isApplyingModelValue = true;
+				try {
+					_customSliderPercentage.SeekBar.Progress = _motorPercentageValue.Percentage / STEP_VALUE;
+				}
+				finally {
+					_isApplyingModelValue = false;
+				}
 			}
 		}
 
@@ -114,7 +121,7 @@ namespace ValnoNex
         _isInitialized = true;
       }
       else {
-        UpdateMotorPercentageValue (e.FromUser);
+        UpdateMotorPercentageValue (e.FromUser || _isApplyingModelValue);
       }
     }
 
