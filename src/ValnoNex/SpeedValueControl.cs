@@ -173,15 +173,7 @@ namespace ValnoNex
         else {
           _speedUnit = SpeedValueSpeedUnitEnum.Seconds;
         }
-        // The raw progress is stored first; the two boundary positions below then overwrite it.
         _speedValueModel.ConvertToSpeedvalue(Convert.ToUInt32(_customSliderSpeed.SeekBar.Progress));
-        // Progress 60 is stored as the maximum, 119, instead of its own value.
-        if (_speedUnit == SpeedValueSpeedUnitEnum.Minutes && _customSliderSpeed.SeekBar.Progress == 60) {  
-          _speedValueModel.ConvertToSpeedvalue(Convert.ToUInt32(SPEED_SLIDER_MAX_VALUE));
-        } 
-        else if (_speedUnit == SpeedValueSpeedUnitEnum.Seconds && _customSliderSpeed.SeekBar.Progress == MEDIUM_TOP_BOUNDARY) {
-          _speedValueModel.ConvertToSpeedvalue(Convert.ToUInt32(0));
-        }
       }
     }
 
