@@ -59,6 +59,12 @@ namespace Shared.ElvinixValues
                 return;
             }
 
+            if (Root.Proxy == null)
+            {
+                RaiseRollBackFinishedEvent(false);
+                return;
+            }
+
             // Writes the pre-reset local value back to restore the hardware.
             IpProxyRequestUpdateUserData req = new IpProxyRequestUpdateUserData() { Id = ElvinixId, Length = ByteLength, NewValue = dto };
             Root.Proxy?.BeginSendRequest(req, RollbackCallback);
@@ -116,6 +122,12 @@ namespace Shared.ElvinixValues
                 return;
             }
 
+            if (Root.Proxy == null)
+            {
+                RaiseResetFinishedEvent(false);
+                return;
+            }
+
             var dtoReset = new IIpInterfaceProxy.UserDataDTO() { DataBytes = DefaultValue, ParameterId = ElvinixId };
             IpProxyRequestUpdateUserData reset = new IpProxyRequestUpdateUserData() { Id = ElvinixId, Length = ByteLength, NewValue = dtoReset };
             Root.Proxy?.BeginSendRequest(reset, ResetDataCallback);
@@ -123,6 +135,12 @@ namespace Shared.ElvinixValues
 
         protected virtual void InitAndReset()
         {
+            if (Root.Proxy == null)
+            {
+                RaiseResetFinishedEvent(false);
+                return;
+            }
+
             IpProxyRequestReadUserData req = new IpProxyRequestReadUserData() { Id = ElvinixId, Length = ByteLength };
             Root.Proxy?.BeginSendRequest(req, (response) =>
             {
