@@ -90,8 +90,8 @@ namespace ValnoNex
 		private void CreateDateList ()
 		{
 			// Moves back to the Monday of this week: DayOfWeek counts Sunday as 0, so a Wednesday
-			// (3) adds -2 days, while a Sunday adds +1 and lands on the next day.
-			_startDayOfWeek = System.DateTime.Now.AddDays (1 - (int)System.DateTime.Now.DayOfWeek);
+			// (3) adds -2 days, and the offset is shifted so that a Sunday adds -6.
+			_startDayOfWeek = System.DateTime.Now.AddDays (-(((int)System.DateTime.Now.DayOfWeek + 6) % 7));
 			_onTime = _timeValue.Hour + _timeValue.Minute / 60.00f;
 			// Snaps to the nearest quarter hour, e.g. 7:40 gives 7.667, which rounds to 7.75.
 			_onTime = (float)(System.Math.Round (_onTime / 0.25f) * 0.25f);

@@ -92,7 +92,7 @@ namespace ValnoNex
 		
 		private void CreateDateList ()
 		{
-			_startDayOfWeek = System.DateTime.Now.AddDays (1 - (int)System.DateTime.Now.DayOfWeek);
+			_startDayOfWeek = System.DateTime.Now.AddDays (-(((int)System.DateTime.Now.DayOfWeek + 6) % 7));
 			// Duration is held in seconds; 5400 s gives 1.5 h before clamping.
 			_duration = _timeDurationValue.Duration / 3600f;
 			if (_duration < SLIDER_DURATION_MIN_VALUE) {
