@@ -10,7 +10,7 @@ using Android.Widget;
 
 namespace ValnoNex
 {
-    [Activity(Label = "ActionScreenActivity", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard)]			
+    [Activity(Label = "ActionScreenActivity", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard)]			
     public class ActionScreenActivity : SwipeActivity
     {
         const int DEFAULT_ACTION_POSITION = 0;

@@ -11,7 +11,7 @@ using global::Shared.Localization;
 
 namespace ValnoNex
 {
-    [Activity(Label = "ChangeActionActivity", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard)]
+    [Activity(Label = "ChangeActionActivity", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize | ConfigChanges.KeyboardHidden | ConfigChanges.Keyboard)]
     public class ChangeActionActivity : PopupScreenActivity
     {
         private const int EDITTEXT_PADDING = 10;

@@ -17,7 +17,7 @@ namespace ValnoNex
     /// Keyboard and orientation changes are handled in place instead of recreating the activity, so
     /// the popup keeps its content when rotated.
     /// </summary>
-    [Activity(Label = "LegalActivity", ConfigurationChanges = (ConfigChanges.Keyboard | ConfigChanges.KeyboardHidden | ConfigChanges.Orientation))]
+    [Activity(Label = "LegalActivity", ConfigurationChanges = (ConfigChanges.Keyboard | ConfigChanges.KeyboardHidden | ConfigChanges.Orientation | ConfigChanges.ScreenSize))]
     public class LegalActivity : PopupScreenActivity
     {
         //Variables for controlling activity's UI

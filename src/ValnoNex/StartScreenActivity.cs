@@ -23,7 +23,7 @@ namespace ValnoNex
     /// Orientation and keyboard changes are handled in OnConfigurationChanged instead of recreating
     /// the activity, so the tiles are only relaid out for the new column count.
     /// </summary>
-    [Activity(Label = "StartScreenActivity", ConfigurationChanges = ConfigChanges.Keyboard | ConfigChanges.KeyboardHidden | ConfigChanges.Orientation)]
+    [Activity(Label = "StartScreenActivity", ConfigurationChanges = ConfigChanges.Keyboard | ConfigChanges.KeyboardHidden | ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
     public class StartScreenActivity : RootActivity
     {
         public const string IS_CLICKED_BACK = "clickBack";

@@ -19,7 +19,7 @@ namespace ValnoNex
 	/// This class represents the user control activity. It shows three wave button
 	/// animations while on the background it is executing initialisation.
 	/// </summary>
-	[Activity(Label = "StartUpActivity", ConfigurationChanges = (ConfigChanges.Keyboard | ConfigChanges.KeyboardHidden | ConfigChanges.Orientation))]
+	[Activity(Label = "StartUpActivity", ConfigurationChanges = (ConfigChanges.Keyboard | ConfigChanges.KeyboardHidden | ConfigChanges.Orientation | ConfigChanges.ScreenSize))]
 	public class StartUpActivity : RootActivity, Java.Lang.IRunnable
 	{
 		#region Constants

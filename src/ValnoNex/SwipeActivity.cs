@@ -21,7 +21,7 @@ namespace ValnoNex
 	/// <b>File</b>: Screen/Action/SwipeActivity.cs<br />
 	/// <b>Description</b>: Swipe activity, extends #RootActivity<br />
 	/// </summary>
-	[Activity(Label = "SwipeActivity", ConfigurationChanges=ConfigChanges.Orientation|ConfigChanges.KeyboardHidden|ConfigChanges.Keyboard)]
+	[Activity(Label = "SwipeActivity", ConfigurationChanges=ConfigChanges.Orientation|ConfigChanges.ScreenSize|ConfigChanges.KeyboardHidden|ConfigChanges.Keyboard)]
 	public class SwipeActivity : RootActivity, GestureDetector.IOnGestureListener, View.IOnTouchListener
 	{
 		/// <summary>

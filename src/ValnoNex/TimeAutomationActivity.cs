@@ -15,7 +15,7 @@ namespace ValnoNex
 	/// Handling these configuration changes here keeps the activity alive on rotation, so
 	/// OnConfigurationChanged rebuilds the rows instead of OnCreate running again.
 	/// </summary>
-	[Activity (Label = "TimeAutomationActivity", ConfigurationChanges=ConfigChanges.Touchscreen | ConfigChanges.Keyboard | ConfigChanges.KeyboardHidden | ConfigChanges.Orientation)]			
+	[Activity (Label = "TimeAutomationActivity", ConfigurationChanges=ConfigChanges.Touchscreen | ConfigChanges.Keyboard | ConfigChanges.KeyboardHidden | ConfigChanges.Orientation | ConfigChanges.ScreenSize)]			
 	public class TimeAutomationActivity : GenericCalendarActivity, ViewTreeObserver.IOnGlobalLayoutListener
 	{
 		/// <summary>

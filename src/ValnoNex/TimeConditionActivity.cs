@@ -14,7 +14,7 @@ namespace ValnoNex
 	/// <summary>
 	/// Unlike the automation screen, Touchscreen is not listed here.
 	/// </summary>
-	[Activity (Label = "TimeConditionActivity", ConfigurationChanges=ConfigChanges.Keyboard | ConfigChanges.KeyboardHidden | ConfigChanges.Orientation)]	
+	[Activity (Label = "TimeConditionActivity", ConfigurationChanges=ConfigChanges.Keyboard | ConfigChanges.KeyboardHidden | ConfigChanges.Orientation | ConfigChanges.ScreenSize)]	
 	public class TimeConditionActivity : GenericCalendarActivity, ViewTreeObserver.IOnGlobalLayoutListener
 	{
 		/// <summary>
