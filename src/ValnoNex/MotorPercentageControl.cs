@@ -114,10 +114,9 @@ namespace ValnoNex
 
     void ChangeSliderProgress (object sender, Android.Widget.SeekBar.ProgressChangedEventArgs e)
     {
-      // The first progress event is treated as not coming from the user, so it cannot write to the
-      // model.
+      // Drags and model changes only refresh the label; an arrow press also writes to the model.
       if (!_isInitialized) {
-        UpdateMotorPercentageValue (true);
+        UpdateMotorPercentageValue (e.FromUser || _isApplyingModelValue);
         _isInitialized = true;
       }
       else {

@@ -47,6 +47,7 @@ namespace ValnoNex
     bool _isBright;
     bool _isSpeedInitialized;
     bool _isPercentageInitialized;
+    bool _isApplyingModelValue;
     SpeedValueSpeedUnitEnum _speedUnit;
 
     string OFF_TEXT = Localizer.GetText ("Off");
@@ -133,6 +134,7 @@ namespace ValnoNex
 
 		void ValueChanged (ElvinixValue sender)
 		{
+			_isApplyingModelValue = true;
 			if (_customSliderSpeed != null && _customSliderSpeed.SeekBar != null && _speedValueModel != null) {
 				_customSliderSpeed.SeekBar.Progress = _speedValueModel.ConvertSpeedToSliderValue ();
 			}
@@ -140,6 +142,7 @@ namespace ValnoNex
 				// Integer division, as in the initial mapping; 30 gives progress 2.
 				_customSliderPercentage.SeekBar.Progress = _speedValueModel.DimmerValue / DIVIDED_NUMBER - 1;
 			}
+			_isApplyingModelValue = false;
 		}
 
     /// <summary>
@@ -153,11 +156,11 @@ namespace ValnoNex
     void PercentageSliderProgressChanged (object sender, Android.Widget.SeekBar.ProgressChangedEventArgs e)
     {
       if (!_isPercentageInitialized) {
-        UpdatePercentageSlider (true);
+        UpdatePercentageSlider (e.FromUser || _isApplyingModelValue);
         _isPercentageInitialized = true;
       }
       else {
-        UpdatePercentageSlider (e.FromUser);
+        UpdatePercentageSlider (e.FromUser || _isApplyingModelValue);
       }
     }
 
@@ -180,11 +183,11 @@ namespace ValnoNex
     void SpeedSliderProgressChanged (object sender, Android.Widget.SeekBar.ProgressChangedEventArgs e)
     {
       if (!_isSpeedInitialized) {
-        UpdateSpeedSlider (true);
+        UpdateSpeedSlider (e.FromUser || _isApplyingModelValue);
         _isSpeedInitialized = true;
       }
       else {
-        UpdateSpeedSlider (e.FromUser);
+        UpdateSpeedSlider (e.FromUser || _isApplyingModelValue);
       }
     }
 

@@ -34,6 +34,7 @@ namespace ValnoNex
     LinearLayout _container;
 
     bool _isInitialized;
+    bool _isApplyingModelValue;
 
     string BOOST_FOR_TEXT = Localizer.GetText("Boost_For") + " ";
 
@@ -85,9 +86,11 @@ namespace ValnoNex
 
 		void ValueChanged (ElvinixValue sender)
 		{
+			_isApplyingModelValue = true;
 			if (_customSlider != null && _customSlider.SeekBar != null && _boostTimeValueModel != null) {
 				_customSlider.SeekBar.Progress = Convert.ToInt32 (_boostTimeValueModel.ConvertToSliderValue ()) - MINIMUM_VALUE;
 			}
+			_isApplyingModelValue = false;
 		}
 
     void StopTrackingSlider (object sender, Android.Widget.SeekBar.StopTrackingTouchEventArgs e)
@@ -98,14 +101,13 @@ namespace ValnoNex
 
     void SliderProgressChanged (object sender, Android.Widget.SeekBar.ProgressChangedEventArgs e)
     {
-      // The first progress event is treated as not coming from the user, so it cannot write to the
-      // model.
+      // Drags and model changes only refresh the label; an arrow press also writes to the model.
       if (!_isInitialized) {
-        UpdateBoostTimeValue (true);
+        UpdateBoostTimeValue (e.FromUser || _isApplyingModelValue);
         _isInitialized = true;
       }
       else {
-        UpdateBoostTimeValue (e.FromUser);
+        UpdateBoostTimeValue (e.FromUser || _isApplyingModelValue);
       }
     }
 

@@ -123,14 +123,13 @@ namespace ValnoNex
         }
 
         /// <summary>
-        /// The first progress change is treated as a slide so the initial sync does not write to
-        /// the value.
+        /// Progress changes from a drag are written back only when the touch is released.
         /// </summary>
         private void SliderProgressChanged(object sender, SeekBar.ProgressChangedEventArgs e)
         {
             if (!_isInitialized)
             {
-                UpdateVentilationValue(true);
+                UpdateVentilationValue(e.FromUser);
                 _isInitialized = true;
             }
             else
