@@ -117,7 +117,7 @@ namespace ValnoNex.Tests
             Assert.Contains("Fire in the living room", App.Do("tap lblControlsName"));
 
             ErrorEnum? error = null;
-            Root.RootNotification += (sender, e) => error = ((IpProxyNotificationEventArgs)e).Error;
+            Root.RootNotification += (sender, e) => error = error ?? ((IpProxyNotificationEventArgs)e).Error;
             App.Do("type AlarmEditText " + new string('x', 109), "tap popupscreen_button_right");
             Assert.Equal(ErrorEnum.Fatal, error);
         }
