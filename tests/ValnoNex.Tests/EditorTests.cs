@@ -80,10 +80,14 @@ namespace ValnoNex.Tests
             App.Do("slide seekbar_option 3000");
             Assert.Equal(new byte[] { 11, 1, 80 }, Stored(112, 3));
             Assert.Equal(new byte[] { 0, 0, 0x75, 0x30 }, Stored(113, 4));
+            App.Do("slide customSliderSpeed 60");
+            Assert.Equal(new byte[] { 1, 1, 80 }, Stored(112, 3));
 
             App.Do("back", "back", "back");
             Open("Living room", 1, "Living shutter");
-            App.Do("tap Shutter south", "slide customSliderPercentage 3", "slide seekbar_draai_tijd_open 99");
+            App.Do("tap Shutter south", "tap increase_slider_value");
+            Assert.Equal(new byte[] { 70 }, Stored(123, 1));
+            App.Do("slide customSliderPercentage 3", "slide seekbar_draai_tijd_open 99");
             Assert.Equal(new byte[] { 30 }, Stored(123, 1));
             Assert.Equal(new byte[] { 100 }, Stored(121, 1));
 
