@@ -83,5 +83,17 @@ namespace ValnoNex.Tests
             Assert.Equal("FirstDay", Assert.Throws<ArgumentOutOfRangeException>(() => Read(31, 0)).ParamName);
             Assert.Equal("FirstMonth", Assert.Throws<ArgumentOutOfRangeException>(() => Read(0, 12)).ParamName);
         }
+
+        [Fact]
+        public void EveryTwoWeeksFromASunday_TheWeekAfterTheStartIsSkippedAndTheNextShown()
+        {
+            // Every 2 weeks on all days, from Sunday 3 March 2024 (day and month zero-based).
+            var value = new TimeValue(new Parameter { Id = 1, DefaultValue = Convert.ToBase64String(new byte[] { 2, 1, 0, 0, 0, 0, 0x7F, 0, 2, 2, 0xE8, 0x07 }) });
+            value.SetToDefaultLocal();
+            value.UpdateVisibleItems(new DateTime(2024, 3, 4));
+            Assert.DoesNotContain(true, value.Visibles);
+            value.UpdateVisibleItems(new DateTime(2024, 3, 11));
+            Assert.DoesNotContain(false, value.Visibles);
+        }
     }
 }
