@@ -22,9 +22,9 @@ namespace IpInterfaceProxyTcp
             _dispatchAdapter = dispatchAdapter;
         }
 
-        internal event EventHandler ShowWaitScreenEvent;
+        internal event WaitScreenEventHandler ShowWaitScreenEvent;
 
-        internal event EventHandler HideWaitScreenEvent;
+        internal event WaitScreenEventHandler HideWaitScreenEvent;
 
         internal void NeedForWaitScreen(PumpedMessageQueue<RequestWorkItem> requestQueue)
         {
