@@ -49,7 +49,7 @@ namespace ValnoNex
                 PopupTitle = _action.Name;
                 _locationNameEditText.Text = _action.Name;
                 // The name length limit comes from the action itself.
-                _locationNameEditText.SetFilters(new IInputFilter[] { new InputFilterLengthFilter((int)(_action.MaxNameLength)) });
+                _locationNameEditText.SetFilters(new IInputFilter[] { new InputFilterLengthFilter(_action.MaxNameLength) });
             }
         }
 

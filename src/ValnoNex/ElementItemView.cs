@@ -208,7 +208,7 @@ namespace ValnoNex
 			_galleryWidth = (int)(_listWidth * _galleryWidthPercent - _totalButtonsWidthSize - _totalMarginWidthSize);
 			// The leftover width is split evenly among the visible icons. Example: (670 - 3*115)/3
 			// = 108 px spacing. A narrow list can make this negative.
-			_spacing = (int)((_galleryWidth - _numberIcon * _itemSize) / _numberIcon);
+			_spacing = (_galleryWidth - _numberIcon * _itemSize) / _numberIcon;
 			_galleryView.SetSpacing(_spacing);
 
 			if(_actionElementItemAdapter.Count > _numberIcon)
@@ -219,7 +219,7 @@ namespace ValnoNex
 				{
 					// On phones, shifting left by half an item plus spacing centres the selection
 					// between two icons.
-					_galleryView.ScrollTo((int)((-_itemSize - _spacing) / 2), 0);
+					_galleryView.ScrollTo((-_itemSize - _spacing) / 2, 0);
 				}
 			}
 			else
@@ -232,14 +232,14 @@ namespace ValnoNex
 
 					if(!GlobalInformation.IS_TABLET)
 					{
-						_galleryView.ScrollTo((int)((-_itemSize - _spacing) / 2), 0);
+						_galleryView.ScrollTo((-_itemSize - _spacing) / 2, 0);
 					}
 				}
 				else
 				{
 					// With fewer items than slots, the content is shifted right. Tablets move by
 					// one full slot and phones by half a slot.
-					_galleryView.ScrollTo(GlobalInformation.IS_TABLET ? _spacing + _itemSize : (int)((_spacing + _itemSize) / 2), 0);
+					_galleryView.ScrollTo(GlobalInformation.IS_TABLET ? _spacing + _itemSize : (_spacing + _itemSize) / 2, 0);
 				}
 			}
 
@@ -324,12 +324,12 @@ namespace ValnoNex
 
 				if (ResolutionHelper.IsPortraitMode())
 				{
-					newHelpPopupLayoutParams = new RelativeLayout.LayoutParams((int)(ResolutionHelper.GetCurrentWidth() * (float)PORTRAIT_MODE_WIDTH_PERCEN), ViewGroup.LayoutParams.WrapContent);
+					newHelpPopupLayoutParams = new RelativeLayout.LayoutParams((int)(ResolutionHelper.GetCurrentWidth() * PORTRAIT_MODE_WIDTH_PERCEN), ViewGroup.LayoutParams.WrapContent);
 					newHelpPopupLayoutParams.LeftMargin = (int)(this._btnHelp.Left - HELP_ICON_CENTER_WIDTH * GlobalInformation.DENSITY) + this._previousHelpLabelWidth - this._lbType.Width;
 				}
 				else
 				{
-					newHelpPopupLayoutParams = new RelativeLayout.LayoutParams((int)(ResolutionHelper.GetCurrentWidth() * (float)LANSCAPHE_MODE_WIDTH_PERCEN), ViewGroup.LayoutParams.WrapContent);
+					newHelpPopupLayoutParams = new RelativeLayout.LayoutParams((int)(ResolutionHelper.GetCurrentWidth() * LANSCAPHE_MODE_WIDTH_PERCEN), ViewGroup.LayoutParams.WrapContent);
 					newHelpPopupLayoutParams.LeftMargin = (int)(HELP_ICON_LEFT_MARGIN * GlobalInformation.DENSITY + this._btnHelp.Left - HELP_ICON_CENTER_WIDTH * GlobalInformation.DENSITY) + this._previousHelpLabelWidth - this._lbType.Width;
 				}
 
@@ -376,12 +376,12 @@ namespace ValnoNex
 				{
 					if (ResolutionHelper.IsPortraitMode())
 					{
-						newHelpPopupLayoutParams = new RelativeLayout.LayoutParams((int)(ResolutionHelper.GetCurrentWidth() * (float)PORTRAIT_MODE_WIDTH_PERCEN), ViewGroup.LayoutParams.WrapContent);
+						newHelpPopupLayoutParams = new RelativeLayout.LayoutParams((int)(ResolutionHelper.GetCurrentWidth() * PORTRAIT_MODE_WIDTH_PERCEN), ViewGroup.LayoutParams.WrapContent);
 						newHelpPopupLayoutParams.LeftMargin = (int)(this._btnHelp.Left - HELP_ICON_CENTER_WIDTH * GlobalInformation.DENSITY);
 					}
 					else
 					{
-						newHelpPopupLayoutParams = new RelativeLayout.LayoutParams((int)(ResolutionHelper.GetCurrentWidth() * (float)LANSCAPHE_MODE_WIDTH_PERCEN), ViewGroup.LayoutParams.WrapContent);
+						newHelpPopupLayoutParams = new RelativeLayout.LayoutParams((int)(ResolutionHelper.GetCurrentWidth() * LANSCAPHE_MODE_WIDTH_PERCEN), ViewGroup.LayoutParams.WrapContent);
 						newHelpPopupLayoutParams.LeftMargin = (int)(HELP_ICON_LEFT_MARGIN * GlobalInformation.DENSITY + this._btnHelp.Left);
 					}
 
@@ -428,7 +428,7 @@ namespace ValnoNex
 					// Estimates the wrapped line count per label as width/available rounded up.
 					// Adding 0.5 before Math.Round does this. Example: 1.2 lines becomes
 					// round(1.7) = 2.
-					int lineNumber = (int)(Math.Round(((float)this._lblHelpTip.MeasuredWidth / tempWidth + (float)CONSTANT_ROUND)) + Math.Round(((float)this._lblHelpTitle.MeasuredWidth / tempWidth + CONSTANT_ROUND)));
+					int lineNumber = (int)(Math.Round(((float)this._lblHelpTip.MeasuredWidth / tempWidth + CONSTANT_ROUND)) + Math.Round(((float)this._lblHelpTitle.MeasuredWidth / tempWidth + CONSTANT_ROUND)));
 
 					// Popup height is lines times line height plus 90 dp of padding and title
 					// chrome.

@@ -27,7 +27,7 @@ namespace ValnoNex
         private int THUMB_HEIGHT = 
                 (int) (26 * GlobalInformation.DENSITY);
         private float TEXT_SIZE = 
-                (float) (12 * GlobalInformation.DENSITY);
+                12 * GlobalInformation.DENSITY;
         private const int THUMB_Y = 0;
         private const int ON_OFF_DISTANCES = 23;
         private const int SELECTED_ON_THUMB = 1;

@@ -23,7 +23,7 @@ namespace ValnoNex
 		public static LinearLayout GetNoConfigurationPopup(Context context)
 		{
 			LinearLayout parentLayout = new LinearLayout(context);
-			RelativeLayout.LayoutParams parentLayoutParams = new RelativeLayout.LayoutParams((int)ViewGroup.LayoutParams.MatchParent, (int)ViewGroup.LayoutParams.WrapContent);
+			RelativeLayout.LayoutParams parentLayoutParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 			parentLayoutParams.AddRule(LayoutRules.CenterHorizontal);
 			parentLayout.LayoutParameters = parentLayoutParams;
 			parentLayout.SetGravity(GravityFlags.CenterVertical);

@@ -455,7 +455,7 @@ namespace ValnoNex
 				float dy = e1.GetX()-e2.GetX();
 				// A zero horizontal change gives infinity or NaN, and either fails the test below,
 				// so no swipe is detected.
-				float tangenle = (float)Math.Abs(dx/dy);
+				float tangenle = Math.Abs(dx/dy);
 				
 				// With a tangent limit of 1.0 only gestures closer to horizontal than 45 degrees
 				// count as swipes.
