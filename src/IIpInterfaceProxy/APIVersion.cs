@@ -60,8 +60,7 @@ namespace IIpInterfaceProxy
 
         private ulong toOneNumber()
         {
-            var result = ((ulong)Major << 32) + (ulong)Minor;
-            return result;
+            return ((ulong)Major << 32) + (ulong)Minor;
         }
 
         public static bool operator >(APIVersion v1, APIVersion v2)

@@ -45,8 +45,7 @@ namespace ValnoNex
                         // Estimates the scroll offset by assuming every row is as tall as the
                         // first visible one. Example: top -20, first visible 3, height 200 gives
                         // -620.
-                        int scrolly = c.Top - _actionListView.FirstVisiblePosition * c.Height;
-                        return scrolly;                        
+                        return c.Top - _actionListView.FirstVisiblePosition * c.Height;
                     }
                 }
                 return 0;

@@ -94,8 +94,7 @@ namespace ValnoNex
                     string day = tempDate.ToString("dd");
                     // This yields, for example, "<Starting_From text> 05 <localized month> 2015":
                     // the day has two digits and the month name comes from the Localizer.
-                    string returnDate = String.Format("{0} {1} {2} {3}", Localizer.GetText("Starting_From"), day, month, year);
-                    return returnDate;
+                    return String.Format("{0} {1} {2} {3}", Localizer.GetText("Starting_From"), day, month, year);
                 }
                 else
                 {

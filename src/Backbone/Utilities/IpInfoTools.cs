@@ -53,8 +53,7 @@ namespace Backbone.Utilities
                                 if (Equals(address, uni.Address))
                                 {
                                     var maskInet = (sockaddr_in)Marshal.PtrToStructure(ifa.ifa_netmask, typeof(sockaddr_in));
-                                    var mask = new IPAddress(maskInet.sin_addr);
-                                    return mask;
+                                    return new IPAddress(maskInet.sin_addr);
                                 }
                                 break;
                             case AF_PACKET:

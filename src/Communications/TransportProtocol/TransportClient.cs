@@ -27,8 +27,7 @@ namespace Communications.TransportProtocol
         {
             get
             {
-                var result = _tcpClient != null && _tcpClient.IsConnected;
-                return result;
+                return _tcpClient != null && _tcpClient.IsConnected;
             }
         }
 

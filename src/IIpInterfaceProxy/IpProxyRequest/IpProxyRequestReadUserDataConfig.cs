@@ -100,8 +100,7 @@ namespace IIpInterfaceProxy.IpProxyRequest
             {
                 using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
                 {
-                    string result = reader.ReadToEnd();
-                    return result;
+                    return reader.ReadToEnd();
                 }
             }
         }

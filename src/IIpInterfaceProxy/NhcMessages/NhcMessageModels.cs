@@ -309,8 +309,7 @@ namespace IIpInterfaceProxy.NhcMessages
 
             // DataContractJsonSerializer writes UTF-8, so decoding as UTF-8 keeps non-ASCII
             // characters.
-            string jsonString = Encoding.UTF8.GetString(stream.ToArray());
-            return jsonString;
+            return Encoding.UTF8.GetString(stream.ToArray());
         }
     }
 

@@ -31,9 +31,7 @@ namespace Shared.ElvinixValues
                 Array.Reverse(bytes);
             }
 
-            var value = BitConverter.ToUInt32(bytes, 0);
-
-            return value;
+            return BitConverter.ToUInt32(bytes, 0);
         }
 
         #endregion
@@ -51,9 +49,7 @@ namespace Shared.ElvinixValues
                 Array.Reverse(bytes);
             }
 
-            var value = BitConverter.ToUInt16(bytes, 0);
-
-            return value;
+            return BitConverter.ToUInt16(bytes, 0);
         }
 
         #endregion
@@ -127,9 +123,7 @@ namespace Shared.ElvinixValues
                 Array.Reverse(valueAt4Bytes);
             }
 
-            var value = BitConverter.ToUInt32(valueAt4Bytes, 0);
-
-            return value;
+            return BitConverter.ToUInt32(valueAt4Bytes, 0);
         }
 
         #endregion

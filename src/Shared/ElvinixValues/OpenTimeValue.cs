@@ -49,8 +49,7 @@ namespace Shared.ElvinixValues
 
         protected override UserDataDTO ToDTO()
         {
-            UserDataDTO dto = new UserDataDTO() {DataBytes = new[] {TimeSec}, ParameterId = ElvinixId};
-            return dto;
+            return new UserDataDTO() {DataBytes = new[] {TimeSec}, ParameterId = ElvinixId};
         }
     }
 }

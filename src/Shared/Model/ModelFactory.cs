@@ -40,8 +40,7 @@ namespace Shared.Model
         {
             var doc = new XmlDocument();
             doc.Load(inputStream);
-            var deserializeAndDisposeStuff = ValnoNex.Utilities.Serializer.Deserialize<UserConfig>(doc);
-            return deserializeAndDisposeStuff;
+            return ValnoNex.Utilities.Serializer.Deserialize<UserConfig>(doc);
         }
 
         private static Stream GenerateStreamFromString(string value)

@@ -46,8 +46,7 @@ namespace Shared.NhcRoot
         public static string GetApplicationVersion(bool fullString = false)
         {
             int parameterCount = fullString ? 4 : 3;
-            string version = Assembly.GetExecutingAssembly().GetName().Version.ToString(parameterCount);
-            return version;
+            return Assembly.GetExecutingAssembly().GetName().Version.ToString(parameterCount);
         }
 
         private static IIpInterfaceProxy.DispatchAdapter.IDispatchOnUiThread _dispatchAdapter;

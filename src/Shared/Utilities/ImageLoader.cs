@@ -34,9 +34,7 @@ namespace Shared.Utilities
                 Constants.LOCATIONIMAGES_RESOURCE_LOCATION,
                 name);
 
-            var stream = assembly.GetManifestResourceStream(resourceName);
-
-            return stream;
+            return assembly.GetManifestResourceStream(resourceName);
         }
 
         public static List<string> LoadLocationIconFromResourceIOS()

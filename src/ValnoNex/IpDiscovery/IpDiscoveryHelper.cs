@@ -102,8 +102,7 @@ namespace ValnoNex.IpDiscovery
             {
                 broadcastAddress[i] = (byte)(ipAdressBytes[i] | (subnetMaskBytes[i] ^ 255));
             }
-            var ip = new IPAddress(broadcastAddress);
-            return ip;
+            return new IPAddress(broadcastAddress);
         }
 
         /// <summary>

@@ -39,8 +39,7 @@ namespace ValnoNex.Utilities
             get
             {
                 // On Android MyDocuments resolves to the app's private files folder.
-                var configPath = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
-                return configPath;
+                return Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
             }
         }
     }

@@ -49,8 +49,7 @@ namespace ValnoNex.Utilities
                 try
                 {
                     var serializer = new XmlSerializer(typeof(T));
-                    var myObject = (T)serializer.Deserialize(reader);
-                    return myObject;
+                    return (T)serializer.Deserialize(reader);
                 }
                 catch (Exception ex)
                 {
