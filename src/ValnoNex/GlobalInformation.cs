@@ -29,8 +29,8 @@ namespace ValnoNex
 			try
 			{
 				// These reads only serve to throw when the static state has not been set up.
-				int testK = GlobalInformation.DISPLAY.Height;
-                bool testR = GlobalInformation.REGULAR_FONT.IsBold;
+				_ = GlobalInformation.DISPLAY.Height;
+                _ = GlobalInformation.REGULAR_FONT.IsBold;
 			}
 			catch (Exception)
 			{

@@ -205,8 +205,7 @@ namespace Shared.ElvinixValues
 
         protected void OnValueChanged()
         {
-            ElvinixValueChangeDelegate h = ValueChanged;
-            h?.Invoke(this);
+            ValueChanged?.Invoke(this);
         }
 
         private void ReadUserDataCallback(IpProxyResponse response)

@@ -94,8 +94,7 @@ namespace Shared.ElvinixValues
         {
             // The cast truncates toward zero, so 0.0001 hours gives 0 seconds; the setter then applies the
             // 1-second minimum.
-            var calVal = (uint)(duration * 3600);
-            Duration = calVal;
+            Duration = (uint)(duration * 3600);
         }
 
         public void SaveTimeDuration()
