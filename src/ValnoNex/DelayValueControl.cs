@@ -115,7 +115,7 @@ namespace ValnoNex
 			// from 1.
 			if(this._delayValue.SliderMinValue == REGULAR_SLIDER_MIN_VALUE && this._customSlider.SeekBar.Progress == 0)
 			{
-				this._customSlider.SeekBar.Progress = 1;
+				this._customSlider.SeekBar.Progress = SLIDER_MIN_VALUE;
 			}
 
 			this.UpdateSeekBarMax(this._customSlider.SeekBar, this._customSlider.SeekBar.Progress);
@@ -133,7 +133,7 @@ namespace ValnoNex
 			// The same minimum rule applies to dragging and to the arrow buttons.
 			if (this._delayValue.SliderMinValue == REGULAR_SLIDER_MIN_VALUE && progress == 0)
 			{
-				progress = 1;
+				progress = SLIDER_MIN_VALUE;
 			}
 
 			int step = 0;
@@ -178,7 +178,7 @@ namespace ValnoNex
 			if (!isSlided)
 			{
 				this._value += step;
-				this._value = Math.Max(this._delayValue.SliderMinValue == REGULAR_SLIDER_MIN_VALUE ? 1 : 0, Math.Min(this._value, seekBar.Max));
+				this._value = Math.Max(this._delayValue.SliderMinValue == REGULAR_SLIDER_MIN_VALUE ? SLIDER_MIN_VALUE : TRIGGER_SLIDER_MIN_VALUE, Math.Min(this._value, seekBar.Max));
 			}
 			else
 			{
@@ -260,7 +260,7 @@ namespace ValnoNex
 
 			this._delayValue.ConvertToDelayMsec(_customSlider.SeekBar.Progress);
 			// The arrow color state reflects whether the minimum is 1 or 0.
-			this._customSlider.UpdateColorArrow(this._delayValue.SliderMinValue == REGULAR_SLIDER_MIN_VALUE ? 1 : 0);
+			this._customSlider.UpdateColorArrow(this._delayValue.SliderMinValue == REGULAR_SLIDER_MIN_VALUE ? SLIDER_MIN_VALUE : TRIGGER_SLIDER_MIN_VALUE);
 		}
 
 		/// <summary>

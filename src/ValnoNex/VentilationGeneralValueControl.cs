@@ -74,7 +74,7 @@ namespace ValnoNex
       _customSlider.IsShowTickMark = true;
       _customSlider.TickMarkNumber = SLIDER_TICKMARK;
       // The slider's zero is MINIMUM_VALUE, so progress 0..114 stands for slider values 5..119.
-      _customSlider.SeekBar.Max = 119 - MINIMUM_VALUE;
+      _customSlider.SeekBar.Max = MAXIMUM_VALUE - MINIMUM_VALUE;
       // The model's slider value is shifted down by the minimum; for example 65 gives progress 60.
       _customSlider.SeekBar.Progress = Convert.ToInt32 (_boostTimeValueModel.ConvertToSliderValue ()) - MINIMUM_VALUE;
       // Refreshes the label only; the handlers below are not attached yet.

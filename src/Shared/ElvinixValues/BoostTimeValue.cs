@@ -106,7 +106,7 @@ namespace Shared.ElvinixValues
         public ushort ConvertToBoostTimeSec(ushort sliderValue)
         {
             ushort result;
-            if (sliderValue < 60)
+            if (sliderValue < SLIDER_SECTION_SEC_MAX)
             {
                 result = sliderValue;
                 return result < SLIDER_MIN ? SLIDER_MIN : result;
@@ -114,7 +114,7 @@ namespace Shared.ElvinixValues
 
             // Inverse of the mapping above: slider 60 is 60 s and 69 is 600 s. The result is
             // capped at 3600 s.
-            result = (ushort) ((sliderValue - 60 + 1) * 60);
+            result = (ushort) ((sliderValue - SLIDER_SECTION_SEC_MAX + 1) * 60);
             return result > BOOSTTIMESEC_MAX_VALUE ? BOOSTTIMESEC_MAX_VALUE : result;
         }
 

@@ -211,7 +211,7 @@ namespace Shared.ElvinixValues
             double sliderValue;
             if (delayInSeconds < 60)
             {
-                sliderValue = Math.Round(delayInSeconds * 100);
+                sliderValue = Math.Round(delayInSeconds * SEC_STEP_SIZE);
                 if (sliderValue < SliderMinValue)
                 {
                     sliderValue = SliderMinValue;
@@ -221,13 +221,13 @@ namespace Shared.ElvinixValues
             else if (delayInSeconds < SECONDS_FOR_HOUR)
             {
                 var roundedMinutes = Math.Round((delayInSeconds / 60.0) * 2) / 2;
-                sliderValue = SLIDER_SECTION_SEC_MAX + ((roundedMinutes - 1) * 100);
+                sliderValue = SLIDER_SECTION_SEC_MAX + ((roundedMinutes - 1) * ONE_MIN_TICKS);
             }
             //hour calculations
             else
             {
                 var roundedHours = Math.Round((delayInSeconds / SECONDS_FOR_HOUR) * 4) / 4;
-                sliderValue = SLIDER_SECTION_MIN_MAX + ((roundedHours - 1) * 260);
+                sliderValue = SLIDER_SECTION_MIN_MAX + ((roundedHours - 1) * ONE_HOUR_TICKS);
                 if (sliderValue > SLIDER_SECTION_HOUR_MAX)
                 {
                     return SLIDER_SECTION_HOUR_MAX;
@@ -241,21 +241,21 @@ namespace Shared.ElvinixValues
         {
             uint delayMsec;
             //second calculations
-            if (sliderValue < 6000)
+            if (sliderValue < SLIDER_SECTION_SEC_MAX)
             {
                 // Whole seconds only, with a floor at the type's minimum. Example: slider 250
                 // gives 3 s, because Math.Round rounds half to even.
-                delayMsec = (uint)(Math.Round(sliderValue / 100) * 1000);
+                delayMsec = (uint)(Math.Round(sliderValue / SEC_STEP_SIZE) * 1000);
                 if (delayMsec < DelayMsecMinValue)
                 {
                     delayMsec = DelayMsecMinValue;
                 }
             }
             //minute calculations
-            else if (sliderValue < 11900)
+            else if (sliderValue < SLIDER_SECTION_MIN_MAX)
             {
                 // Inverse of the minute range: 6050 gives 1.5 min, which is 90000 ms.
-                var roundedMinutes = ((sliderValue - 6000) / 100) + 1;
+                var roundedMinutes = ((sliderValue - SLIDER_SECTION_SEC_MAX) / ONE_MIN_TICKS) + 1;
                 delayMsec = (uint)((Math.Round((roundedMinutes) * 2) / 2) * 60 * 1000);
                 if (delayMsec > DELAY_MSEC_MAXVALUE)
                 {
@@ -266,7 +266,7 @@ namespace Shared.ElvinixValues
             else
             {
                 // Inverse of the hour range: 12160 gives 2 h. The result is capped at the maximum.
-                var roundedHours = ((sliderValue - 11900) / 260) + 1;
+                var roundedHours = ((sliderValue - SLIDER_SECTION_MIN_MAX) / ONE_HOUR_TICKS) + 1;
                 delayMsec = (uint)((Math.Round((roundedHours) * 4) / 4) * MILISECONDS_FOR_HOUR);
                 if (delayMsec > DELAY_MSEC_MAXVALUE)
                 {

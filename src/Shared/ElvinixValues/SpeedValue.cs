@@ -222,7 +222,7 @@ namespace Shared.ElvinixValues
                 // Positions 60 to 119 become 1 to 60 minutes; a slider value above 314 makes
                 // Convert.ToByte throw OverflowException.
                 var value = Convert.ToByte(sliderValue - 59);
-                Speed = value > 60 ? (byte)60 : value;
+                Speed = value > SPEED_MAXVALUE ? SPEED_MAXVALUE : value;
                 SpeedUnit = SpeedValueSpeedUnitEnum.Minutes;
             }
         }

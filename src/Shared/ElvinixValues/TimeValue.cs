@@ -54,8 +54,8 @@ namespace Shared.ElvinixValues
             // Uses the current year so a new value has a valid starting date.
             FirstYear = (ushort)DateTime.Now.Year;
 
-            Visibles = new bool[7];
-            CanVisibleNextLines = new bool[7];
+            Visibles = new bool[DAYS_OF_WEEK];
+            CanVisibleNextLines = new bool[DAYS_OF_WEEK];
 
             if (!string.IsNullOrWhiteSpace(p.DefaultValue))
             {
@@ -132,7 +132,7 @@ namespace Shared.ElvinixValues
             Hour = dto.DataBytes[5];
 
             //// 1 byte for 7 weekdays
-            Weekdays = ByteArrayHelper.ToBooleanList(new[] { dto.DataBytes[6] }, 7);
+            Weekdays = ByteArrayHelper.ToBooleanList(new[] { dto.DataBytes[6] }, DAYS_OF_WEEK);
 
             //// 5 bits, each one corresponding to a week number in one month
             Occurences = ByteArrayHelper.ToBooleanList(new[] { dto.DataBytes[7] }, 5);
@@ -166,7 +166,7 @@ namespace Shared.ElvinixValues
             var monday = DateTime.Now;
             // DayOfWeek counts Sunday as 0, so the offset is shifted to make a Sunday land on the
             // Monday before.
-            UpdateVisibleItems(monday.AddDays(-(((int)System.DateTime.Now.DayOfWeek + 6) % 7))); //Suppose Monday as one week start day
+            UpdateVisibleItems(monday.AddDays(-(((int)System.DateTime.Now.DayOfWeek + 6) % DAYS_OF_WEEK))); //Suppose Monday as one week start day
         }
 
         protected override UserDataDTO ToDTO()
@@ -206,11 +206,11 @@ namespace Shared.ElvinixValues
             var val = (byte)Math.Floor(startTime);
             // Example: 14.5 gives hour 14 and 30 minutes; input of 256 or more wraps in the byte
             // cast before the clamp.
-            Hour = val > 23 ? (byte)23 : val; //// Hour should be between 0 to 23
+            Hour = val > HOUR_MAX_VALUE ? HOUR_MAX_VALUE : val; //// Hour should be between 0 to 23
 
             var mins = (byte)((startTime - Hour) * 60);
 
-            Minute = mins > 59 ? (byte)59 : mins; //// Minute should be between 0 to 59
+            Minute = mins > MINUTE_MAX_VALUE ? MINUTE_MAX_VALUE : mins; //// Minute should be between 0 to 59
         }
 
         public void SaveTimeValue()
@@ -264,7 +264,7 @@ namespace Shared.ElvinixValues
                                         FirstDay);
             // For a Sunday start this gives the Monday before it, matching the Monday-first week
             // used above.
-            _mondayInStartingWeek = _startingDate.AddDays(-(((int)_startingDate.DayOfWeek + 6) % 7));
+            _mondayInStartingWeek = _startingDate.AddDays(-(((int)_startingDate.DayOfWeek + 6) % DAYS_OF_WEEK));
             _firstDayInStartingMonth = new DateTime(_startingDate.Year, _startingDate.Month, 1);
             _firstDayInStartingYear = new DateTime(_startingDate.Year, 1, 1);
         }
