@@ -251,7 +251,7 @@ namespace ValnoNex
 				_analogInPercentageValue.AnalogValue = Convert.ToInt32(_customSlider.SeekBar.Progress * _stepDuration + _analogInPercentageValue.Min);
 			}
 
-			_customSlider.UpdateColorArrow(0);
+			_customSlider.UpdateColorArrow(SLIDER_MIN_VALUE);
 		}
 
 		private void FindInput()

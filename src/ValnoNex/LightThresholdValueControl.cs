@@ -158,7 +158,7 @@ namespace ValnoNex
                 _lblLightThresholdValue.TextFormatted = span;
             }
             // Argument 0 only forces a repaint.
-            _customSlider.UpdateColorArrow(0); //Just for repaint
+            _customSlider.UpdateColorArrow(SLIDER_MIN); //Just for repaint
         }
     }
 }

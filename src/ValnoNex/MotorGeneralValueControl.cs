@@ -195,7 +195,7 @@ namespace ValnoNex
 				{
 					this._openTimeValue.TimeSec = Convert.ToByte(this._sliderOpenTime.SeekBar.Progress + 1);
 				}
-				this._sliderOpenTime.UpdateColorArrow(0);
+				this._sliderOpenTime.UpdateColorArrow(SLIDER_MIN_VALUE);
 			}			
 		}
 		private void UpdateCloseTime(bool isSlided = false)
@@ -208,7 +208,7 @@ namespace ValnoNex
 				{
 					this._closeTimeValue.TimeSec = Convert.ToByte(this._sliderCloseTime.SeekBar.Progress + 1);
 				}
-				this._sliderCloseTime.UpdateColorArrow(0);
+				this._sliderCloseTime.UpdateColorArrow(SLIDER_MIN_VALUE);
 			}			
 		}
 		#endregion
