@@ -106,7 +106,7 @@ namespace ValnoNex
 
 		void IncreaseSlider()
 		{
-			this.UpdateSeekBarMax(this._customSlider.SeekBar, this._customSlider.SeekBar.Progress);
+			this.UpdateSeekBarValue(this._customSlider.SeekBar, this._customSlider.SeekBar.Progress);
 		}
 
 		void DecreaseSlider()
@@ -118,7 +118,7 @@ namespace ValnoNex
 				this._customSlider.SeekBar.Progress = SLIDER_MIN_VALUE;
 			}
 
-			this.UpdateSeekBarMax(this._customSlider.SeekBar, this._customSlider.SeekBar.Progress);
+			this.UpdateSeekBarValue(this._customSlider.SeekBar, this._customSlider.SeekBar.Progress);
 		}
 
 		private void GetViews()
@@ -128,7 +128,7 @@ namespace ValnoNex
 			this._customSlider = this.FindViewById<CustomSlider>(Resource.Id.seekbar_option);
 		}
 
-		private void UpdateSeekBarMax(SeekBar seekBar, int progress, bool isSlided = false)
+		private void UpdateSeekBarValue(SeekBar seekBar, int progress, bool isSlided = false)
 		{
 			// The same minimum rule applies to dragging and to the arrow buttons.
 			if (this._delayValue.SliderMinValue == REGULAR_SLIDER_MIN_VALUE && progress == 0)
@@ -202,7 +202,7 @@ namespace ValnoNex
 		{
 			if(fromUser)
 			{
-				this.UpdateSeekBarMax(seekBar, progress, fromUser);
+				this.UpdateSeekBarValue(seekBar, progress, fromUser);
 			}
 		}
 

@@ -18,7 +18,7 @@ namespace Shared.Localization
         /// Embedded resource names are this prefix plus the file name, so it must match the
         /// namespace the resource files are compiled under.
         /// </summary>
-        private const string ASSEMBLY = "ValnoNex.Shared.Localization."; // need to know namespace so keep it here
+        private const string RESOURCE_NAME_PREFIX = "ValnoNex.Shared.Localization."; // need to know namespace so keep it here
         private const string LANGUAGE_FILE_NAME_FORMAT = "UserConfig_lang_{0}.properties";
         private const string DEFAULT_LANGUAGE_FILE_NAME = "UserConfig_lang_en.properties";
         /// <summary>
@@ -222,7 +222,7 @@ namespace Shared.Localization
 
         static string ReadResourceFromAssembly(string fileName) {
 
-            var embeddedResourceFileName = ASSEMBLY + fileName;
+            var embeddedResourceFileName = RESOURCE_NAME_PREFIX + fileName;
             var assembly = Assembly.GetExecutingAssembly();
 
             try {
@@ -270,7 +270,7 @@ namespace Shared.Localization
                 return File.Exists(fullPath);
             }
             else {
-                var embeddedResourceFileName = ASSEMBLY + fileName;
+                var embeddedResourceFileName = RESOURCE_NAME_PREFIX + fileName;
                 var assembly = Assembly.GetExecutingAssembly();
                 // Resource info is null when no embedded resource has that exact name, which
                 // triggers the fallback to the default file.
