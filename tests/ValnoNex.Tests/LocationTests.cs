@@ -107,6 +107,7 @@ namespace ValnoNex.Tests
                 App.Do("tap I understand");
                 var screen = App.WaitFor("Bedroom");
                 Assert.True(screen.IndexOf("\"Default\"") < screen.IndexOf("\"Kitchen\""));
+                Assert.True(Root.Model.Locations.DefaultLocation.IsInitialized);
                 Assert.Contains("StartScreenActivity", App.Do("longtap Default"));
                 var action = App.Do("tap Default", "item action_list 0");
                 Assert.Contains("Controls", action);

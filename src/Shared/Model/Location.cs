@@ -94,8 +94,12 @@ namespace Shared.Model
     {
       if (!this.IsDefaultLocation)
       {
-        // The default location sends no request, so nothing here marks it initialized.
         NhcRoot.Root.Proxy.BeginSendRequest(new IIpInterfaceProxy.IpProxyRequest.IpProxyRequestReadName { Id = this.Parameter.Id }, this.ReadNameResponseCallback);
+      }
+      else
+      {
+        // The default location reads no name (it shows a localized one), so it is done at once.
+        this.InitializationDone();
       }
     }  
 
